@@ -1,0 +1,17 @@
+namespace ConfigQuantum.Views
+{
+    using ConfigQuantum.Enums;
+
+    public class EventsNetworkQualityParametersView : CommonEventsBitMaskView
+    {
+        protected override void AccessoryInitForm()
+        {
+            LogType = EventLogEnum.NetworkQualityParameters;
+
+            // Handled as a bit mask: each change of a flag in this status word becomes its own
+            // event.
+            ProfileObis = "0.0.99.98.9.255";
+            CodeEventObis = "0.0.96.5.4.255";
+        }
+    }
+}
