@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Device.LocalizableExtensions;
 using ConfigQuantum.Localizations;
 using System.Drawing;
 using DevExpress.XtraEditors;

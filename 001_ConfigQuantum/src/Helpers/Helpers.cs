@@ -41,7 +41,7 @@ namespace ConfigQuantum.Helpers
 
   public static class ParameterHelper
   {
-    public static bool TryFindDateTime(List<GXDLMSObject> gxObjects, out DateTime dateTime)
+    public static bool TryFindDateTime(this List<GXDLMSObject> gxObjects, out DateTime dateTime)
     {
       dateTime = DateTime.MinValue;
       var clock = gxObjects.Find(x => x.LogicalName == "0.0.1.0.0.255") as GXDLMSClock;
@@ -79,7 +79,7 @@ namespace ConfigQuantum.Helpers
       return result;
     }
 
-    public static Dictionary<string, float?> GetDictionaryValues(List<GXDLMSObject> gxObjects)
+    public static Dictionary<string, float?> GetDictionaryValues(this List<GXDLMSObject> gxObjects)
     {
       Dictionary<string, float?> dict = new Dictionary<string, float?>();
       foreach (GXDLMSObject item in gxObjects)
@@ -100,7 +100,7 @@ namespace ConfigQuantum.Helpers
       return dict;
     }
 
-    public static bool TryConvertToFloat(object obj, out float result)
+    public static bool TryConvertToFloat(this object obj, out float result)
     {
       result = 0;
 
@@ -120,13 +120,13 @@ namespace ConfigQuantum.Helpers
 
     }
 
-    public static float? TryGetValue(Dictionary<string, float?> dictValues, string obis)
+    public static float? TryGetValue(this Dictionary<string, float?> dictValues, string obis)
     {
       float? value;
       return dictValues.TryGetValue(obis, out value) ? value : null;
     }
 
-    public static string GetCellString(object inObject)
+    public static string GetCellString(this object inObject)
     {
       if (inObject == null)
         return string.Empty;

@@ -13,7 +13,7 @@ using ConfigQuantum.Localizations;
 
 namespace ConfigQuantum.Helpers
 {
-    class Utils
+    static class Utils
     {
         internal static readonly string ReportsPath = String.Concat(Directory.GetCurrentDirectory(), "\\Reports");
         internal static readonly string XmlsPath = String.Concat(Directory.GetCurrentDirectory(), "\\Xml");
@@ -53,7 +53,7 @@ namespace ConfigQuantum.Helpers
             }
         }
 
-        internal static void ExportViewToExcel(string excelFile, object[] objcts)
+        internal static void ExportViewToExcel(this string excelFile, params object[] objcts)
         {
             ExcelHelper excelHelper = new ExcelHelper();
             excelHelper.ExportViewToExcel(excelFile, objcts);
