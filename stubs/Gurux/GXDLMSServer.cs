@@ -125,6 +125,8 @@ namespace Gurux.DLMS
 
         private object Get(GXDLMSObject obj, int index, object[] range)
         {
+            if (obj is GXDLMSAssociationLogicalName && index == 7)
+                throw new UnauthorizedAccessException();
             PreRead?.Invoke(obj, index);
             object value = obj.GetValue(index);
             if (range != null && obj is GXDLMSProfileGeneric && index == 2)
@@ -144,15 +146,7 @@ namespace Gurux.DLMS
         {
             if (index == 1)
                 throw new UnauthorizedAccessException();
-            object old;
-            try
-            {
-                old = obj.GetValue(index);
-            }
-            catch (UnauthorizedAccessException)
-            {
-                old = null;
-            }
+            object old = obj.GetValue(index);
             if (old != null && value != null && old.GetType() != value.GetType() && !(old is object[]) && !(value is object[]))
                 value = old is Enum ? Enum.ToObject(old.GetType(), Convert.ToInt64(value)) : GXCodec.ChangeType(value, GXCodec.GetDataType(old));
             obj.SetValue(index, value);

@@ -92,13 +92,15 @@ namespace Gurux.Serial
         public int DataBits { get; set; } = 8;
         public Parity Parity { get; set; } = Parity.None;
         public StopBits StopBits { get; set; } = StopBits.One;
+        public bool DtrEnable { get; set; }
+        public bool RtsEnable { get; set; }
 
         public bool IsOpen => _port != null && _port.IsOpen;
 
         public void Open()
         {
             Close();
-            SerialPort port = new SerialPort(PortName, BaudRate, Parity, DataBits, StopBits);
+            SerialPort port = new SerialPort(PortName, BaudRate, Parity, DataBits, StopBits) { DtrEnable = DtrEnable, RtsEnable = RtsEnable };
             port.Open();
             _port = port;
         }

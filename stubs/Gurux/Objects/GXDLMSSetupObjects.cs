@@ -172,15 +172,10 @@ namespace Gurux.DLMS.Objects
         {
         }
 
-        /// <summary>The association's password (attribute 7); it can be written, never read.</summary>
+        /// <summary>The association's password (attribute 7); a meter lets it be written, never read.</summary>
         public byte[] Secret { get; set; }
 
-        public override object GetValue(int index)
-        {
-            if (index == 7)
-                throw new UnauthorizedAccessException();
-            return base.GetValue(index);
-        }
+        public override object GetValue(int index) => index == 7 ? Secret : base.GetValue(index);
 
         public override void SetValue(int index, object value)
         {
