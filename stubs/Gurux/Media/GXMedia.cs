@@ -1,6 +1,9 @@
 // Stand-in for the DLMS library's media: a TCP client and a serial port behind one interface.
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.IO.Ports;
 using System.Net.Sockets;
 using System.Threading;
@@ -85,6 +88,8 @@ namespace Gurux.Serial
     public class GXSerial : Common.IGXMedia
     {
         private SerialPort _port;
+        private Stream _stream;
+        private BlockingCollection<byte[]> _received;
 
         /// <summary>Port name or device path (/dev/ttyUSB0, /dev/pts/3).</summary>
         public string PortName { get; set; }
@@ -95,44 +100,73 @@ namespace Gurux.Serial
         public bool DtrEnable { get; set; }
         public bool RtsEnable { get; set; }
 
-        public bool IsOpen => _port != null && _port.IsOpen;
+        public bool IsOpen => _stream != null;
 
         public void Open()
         {
             Close();
-            SerialPort port = new SerialPort(PortName, BaudRate, Parity, DataBits, StopBits) { DtrEnable = DtrEnable, RtsEnable = RtsEnable };
-            port.Open();
-            _port = port;
+            try
+            {
+                SerialPort port = new SerialPort(PortName, BaudRate, Parity, DataBits, StopBits) { DtrEnable = DtrEnable, RtsEnable = RtsEnable };
+                port.Open();
+                _port = port;
+                _stream = port.BaseStream;
+            }
+            catch (IOException) when (PortName != null && PortName.StartsWith("/"))
+            {
+                // A pseudo terminal has no modem lines to set; it is used as a plain device file.
+                _stream = new FileStream(PortName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            }
+            // A reader thread queues what arrives, so Receive can wait with a timeout on any stream.
+            Stream stream = _stream;
+            BlockingCollection<byte[]> received = _received = new BlockingCollection<byte[]>();
+            new Thread(() =>
+            {
+                byte[] buff = new byte[4096];
+                try
+                {
+                    int count;
+                    while ((count = stream.Read(buff, 0, buff.Length)) > 0)
+                        received.Add(buff.Take(count).ToArray());
+                }
+                catch (Exception)
+                {
+                    // The port was closed.
+                }
+                received.CompleteAdding();
+            }) { IsBackground = true }.Start();
         }
 
         public void Close()
         {
+            _stream?.Close();
             _port?.Close();
+            _stream = null;
             _port = null;
         }
 
         public void Send(byte[] data)
         {
-            if (_port == null)
+            if (_stream == null)
                 throw new InvalidOperationException("Media is closed.");
-            _port.Write(data, 0, data.Length);
+            _stream.Write(data, 0, data.Length);
+            _stream.Flush();
         }
 
         public byte[] Receive(int waitTime)
         {
-            if (_port == null)
+            if (_stream == null)
                 throw new InvalidOperationException("Media is closed.");
-            _port.ReadTimeout = Math.Max(1, waitTime);
-            int first = _port.ReadByte();
-            if (first < 0)
-                throw new IOException("Port closed.");
-            // What follows the first byte closely belongs to the same reply.
-            Thread.Sleep(20);
-            byte[] buff = new byte[1 + _port.BytesToRead];
-            buff[0] = (byte)first;
-            int count = 1 + (buff.Length > 1 ? _port.Read(buff, 1, buff.Length - 1) : 0);
-            Array.Resize(ref buff, count);
-            return buff;
+            if (!_received.TryTake(out byte[] data, waitTime))
+            {
+                if (_received.IsCompleted)
+                    throw new IOException("Port closed.");
+                throw new TimeoutException();
+            }
+            List<byte> all = new List<byte>(data);
+            while (_received.TryTake(out data))
+                all.AddRange(data);
+            return all.ToArray();
         }
     }
 }
