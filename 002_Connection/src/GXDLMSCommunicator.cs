@@ -16,7 +16,7 @@ namespace Connection
     {
         private const string RES_STR_ERROR_NOT_RESPONDING = "Exception_NotResponding";
         private const string RES_STR_ERROR_MODEM_NOT_CONNECTED = "Exception_ModemNotConnected";
-        private const string KEEP_ALIVE_LN = "0.0.40.0.0.255";
+        private const string CLOCK_LN = "0.0.1.0.0.255";
         private static readonly string[] ModemFailures = { "NO CARRIER", "BUSY", "NO ANSWER", "NO DIALTONE", "ERROR" };
 
         private readonly GXDLMSDevice _parent;
@@ -228,12 +228,12 @@ namespace Connection
         }
 
         /// <summary>
-        /// Reads the logical name of the current association so the meter does not drop it; throws
-        /// when the meter does not answer.
+        /// Reads the logical name of the clock, which every association may read, so the meter does
+        /// not drop the association; throws when the meter does not answer.
         /// </summary>
         public void KeepAlive()
         {
-            ReadDataBlock(Read(new GXDLMSData(KEEP_ALIVE_LN), 1), new GXReplyData(), 1);
+            ReadDataBlock(Read(new GXDLMSClock(CLOCK_LN), 1), new GXReplyData(), 1);
         }
 
         /// <summary>
