@@ -1,5 +1,6 @@
 using Connection.Parameters;
 using Gurux.DLMS;
+using Gurux.DLMS.Enums;
 using Gurux.DLMS.Objects;
 using System;
 using System.Collections.Generic;
@@ -182,10 +183,13 @@ namespace Connection
         }
 
         /// <summary>
-        /// Writes the object's current value of the attribute.
+        /// Writes the object's current value of the attribute; an attribute never read is sent in
+        /// the type ObbezoObjectDataTypes gives for it.
         /// </summary>
         public bool TryWrite(GXDLMSObject obj, int attributeIndex, int tryCount = 3)
         {
+            if (obj.GetDataType(attributeIndex) == DataType.None && ObbezoObjectDataTypes.TryFind(obj.LogicalName, attributeIndex, out DataType type))
+                obj.SetDataType(attributeIndex, type);
             return Try(tryCount, () => ReadDataBlock(client.Write(obj, attributeIndex), new GXReplyData(), 1));
         }
 
