@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Calendar;
@@ -85,7 +86,7 @@ namespace DevExpress.XtraEditors.Drawing
             DrawHeader(new DateEditInfoArgs
                            {
                                Cache = cache, Bounds = bounds, CurrentMonth = month, DateFormat = format,
-                               HeaderAppearance = new AppearanceObject { Font = new Font(Navigator.Font, FontStyle.Bold) }
+                               HeaderAppearance = new AppearanceObject { Font = Navigator.Font }
                            });
         }
     }
@@ -173,7 +174,9 @@ namespace DevExpress.XtraScheduler
         {
             _cells.Clear();
             _months.Clear();
-            int cols = Width >= Height * 1.1 ? 4 : 3;
+            // Months per row: the choice that gives the largest day cells.
+            int cols = new[] { 2, 3, 4, 6 }.OrderByDescending(c => Math.Min(ClientSize.Width / c / 7f,
+                                                                              (ClientSize.Height / (12 / c) - DateEditPainter.HeaderHeight) / 7f * 1.4f)).First();
             int rows = 12 / cols;
             int monthWidth = Math.Max(1, ClientSize.Width / cols), monthHeight = Math.Max(1, ClientSize.Height / rows);
             var firstDay = CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;

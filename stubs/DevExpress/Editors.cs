@@ -250,8 +250,8 @@ namespace DevExpress.XtraEditors
         {
             base.PropertiesChanged();
             var buttons = Properties.Buttons.ToList();
-            var shown = Controls.OfType<Button>().Where(b => b.Tag is EditorButton).ToList();
-            if (!shown.Select(b => b.Tag).SequenceEqual(buttons))
+            var shown = Controls.OfType<GlyphButton>().ToList();
+            if (!shown.Select(b => b.Button).SequenceEqual(buttons))
             {
                 foreach (var b in shown)
                 {
@@ -261,13 +261,7 @@ namespace DevExpress.XtraEditors
                 foreach (var editorButton in buttons)
                 {
                     var eb = editorButton;
-                    var b = new Button
-                                {
-                                    Tag = eb, Text = eb.Glyph, Dock = DockStyle.Right, Width = eb.Kind == ButtonPredefines.OK ? 26 : 18,
-                                    FlatStyle = FlatStyle.Flat, Cursor = Cursors.Default, TabStop = false, Margin = Padding.Empty,
-                                    Font = new Font(FontFamily.GenericSansSerif, 7f)
-                                };
-                    b.FlatAppearance.BorderSize = 0;
+                    var b = new GlyphButton(eb) { Dock = DockStyle.Right, Width = eb.Kind == ButtonPredefines.OK ? 26 : 17 };
                     b.Click += (s, e) => { if (eb.Enabled) OnButtonClick(eb); };
                     eb.Changed += (s, e) => UpdateButton(b);
                     UpdateButton(b);
@@ -276,11 +270,35 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        private void UpdateButton(Button b)
+        private void UpdateButton(GlyphButton b)
         {
-            var eb = (EditorButton)b.Tag;
-            b.Enabled = eb.Enabled;
-            _toolTip.SetToolTip(b, eb.ToolTip);
+            b.Enabled = b.Button.Enabled;
+            b.Invalidate();
+            _toolTip.SetToolTip(b, b.Button.ToolTip);
+        }
+
+        /// <summary>An editor button drawn as a flat button with its glyph.</summary>
+        private class GlyphButton : Control
+        {
+            public GlyphButton(EditorButton button)
+            {
+                Button = button;
+                Cursor = Cursors.Default;
+                TabStop = false;
+                SetStyle(ControlStyles.Selectable, false);
+                SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+            }
+
+            public EditorButton Button { get; }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                e.Graphics.FillRectangle(SystemBrushes.Control, ClientRectangle);
+                e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, 0, Width - 1, Height - 1);
+                var brush = Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText;
+                using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, FormatFlags = StringFormatFlags.NoClip })
+                    e.Graphics.DrawString(Button.Glyph, Font, brush, ClientRectangle, format);
+            }
         }
 
         internal virtual void OnButtonClick(EditorButton button)

@@ -97,6 +97,7 @@ namespace DevExpress.XtraGrid
             {
                 View?.CloseEditor(false);
                 _dataSource = value;
+                if (View != null) View.Binding = true;
                 base.DataSource = value;
                 View?.OnDataSourceChanged();
             }
@@ -373,6 +374,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool _initializing;
         private bool _building;
 
+        /// <summary>Set while the grid binds a new data source; the focus is then set once, after binding.</summary>
+        internal bool Binding;
+
         // The in-place editor being shown and the cell it edits.
         private Control _editor;
         private GridColumn _editorColumn;
@@ -602,6 +606,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void OnDataSourceChanged()
         {
+            Binding = true;
             if (_boundView != null) _boundView.ListChanged -= DataListChanged;
             _boundView = Data;
             if (_boundView != null) _boundView.ListChanged += DataListChanged;
@@ -610,6 +615,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             int prev = _focusedRowHandle;
             _focusedRowHandle = focused;
             SyncCurrentCell();
+            Binding = false;
             FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, focused));
         }
 
@@ -646,7 +652,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void OnCurrentCellChanged()
         {
             var cell = GridControl.CurrentCell;
-            if (cell == null) return;
+            if (cell == null || Binding || _building) return;
             _focusedColumn = ColumnAt(cell.ColumnIndex) ?? _focusedColumn;
             if (cell.RowIndex >= 0 && cell.RowIndex < RowCount) SetFocusedRow(cell.RowIndex, false);
         }
@@ -671,7 +677,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 GridControl.BeginEdit(true);
                 return;
             }
-            if (item.ReadOnly) return;
+            if (!item.CanEdit) return;
             var row = GetDataRow(rowIndex);
             if (item is RepositoryItemCheckEdit)
             {

@@ -56,6 +56,9 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseEditValueChanged(object editor) { EditValueChanged?.Invoke(editor, EventArgs.Empty); }
         internal void RaiseValidating(object editor, CancelEventArgs e) { Validating?.Invoke(editor, e); }
 
+        /// <summary>Whether a cell with this editor can be changed by the user.</summary>
+        internal virtual bool CanEdit { get { return !ReadOnly; } }
+
         /// <summary>Creates the in-place editor for a grid cell; null where the cell is edited by the grid itself.</summary>
         internal virtual Control CreateEditor() { return null; }
 
@@ -125,6 +128,9 @@ namespace DevExpress.XtraEditors.Repository
 
         internal override Control CreateEditor() { return new ButtonEdit(this); }
 
+        /// <summary>Without text editing and without buttons nothing can be changed.</summary>
+        internal override bool CanEdit { get { return base.CanEdit && (TextEditStyle == TextEditStyles.Standard || Buttons.Count > 0); } }
+
         /// <summary>A check value has no text in a text editor: such a cell shows empty.</summary>
         internal override string GetDisplayText(object value)
         {
@@ -175,6 +181,8 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseQueryPopUp(object editor, CancelEventArgs e) { QueryPopUp?.Invoke(editor, e); }
 
         internal override Control CreateEditor() { return new ComboBoxEdit(this); }
+
+        internal override bool CanEdit { get { return !ReadOnly; } }
     }
 
     public class RepositoryItemDateEdit : RepositoryItemButtonEdit
