@@ -13,7 +13,7 @@ namespace Connection
     {
         public GXDLMSObject GxObject { get; }
         public List<GxAttributesRead> Attributes { get; }
-        public GxDlmsObjectRead(GXDLMSObject gxObject, int attribute, int tryCount = 3)
+        public GxDlmsObjectRead(GXDLMSObject gxObject, int attribute = 2, int tryCount = 3)
         {
             GxObject = gxObject;
             Attributes = new List<GxAttributesRead> { new GxAttributesRead(attribute, tryCount) };
@@ -51,7 +51,7 @@ namespace Connection
         /// A date range is used only when both dates are given; a single date reads the whole
         /// attribute.
         /// </summary>
-        public GxAttributesRead(int attribute, int tryCount, DateTime? startDt = null, DateTime? stopDt = null)
+        public GxAttributesRead(int attribute, int tryCount = 3, DateTime? startDt = null, DateTime? stopDt = null)
         {
             Attribute = attribute;
             BeginDt = startDt;

@@ -84,7 +84,7 @@ namespace ConfigQuantum.Views
         {
             // The table gets only the columns whose FieldName the visible grid columns use;
             // single-phase meters get just the one value column.
-            if (Device.MeterType == MeterType.Threephase)
+            if (Device.MeterType == MeterType.PolyPhase)
             {
                 Dt.Columns.Add(Id.FieldName);
                 Dt.Columns.Add(Caption.FieldName);
@@ -138,7 +138,7 @@ namespace ConfigQuantum.Views
             peCommonVector.DrawGraficPicture(false);
             // The phase diagram and its scale switch are only meaningful for three-phase meters,
             // so they are hidden otherwise.
-            if (Device.MeterType == MeterType.Singlephase)
+            if (Device.MeterType == MeterType.SinglePhase)
             {
                 pePhaseVector.Visible = false;
                 ceScale.Visible = false;
@@ -184,7 +184,7 @@ namespace ConfigQuantum.Views
         {
             // Only the diagrams that are shown go into the export, so single-phase meters get one
             // bitmap.
-            Bitmap[] bitmaps = Device.MeterType == MeterType.Singlephase
+            Bitmap[] bitmaps = Device.MeterType == MeterType.SinglePhase
                 ? new Bitmap[]
                 {
                     peCommonVector.GetBitmap
@@ -223,7 +223,7 @@ namespace ConfigQuantum.Views
             PhaseL3.Caption = Localization.GetLocalizedString("Common_PhaseC");
             // The same column holds the per-phase sum on three-phase meters and the single value
             // on single-phase ones, so its caption depends on the meter type.
-            PhaseSum.Caption = Localization.GetLocalizedString(Device.MeterType == MeterType.Singlephase
+            PhaseSum.Caption = Localization.GetLocalizedString(Device.MeterType == MeterType.SinglePhase
                                                                    ? RES_STR_VALUE
                                                                    : RES_STR_PHASE_SUM);
 

@@ -43,7 +43,7 @@ namespace ConfigQuantum.Views
                 InstantValueType instantValueType;
                 // Rows whose Id text does not name an InstantValueType are left untouched, keeping
                 // whatever the row held before this refresh.
-                if (!Enum.TryParse((string)row[BaseInstantValuesView.Id.FieldName], out instantValueType))
+                if (!Enum.TryParse((string)row[Id.FieldName], out instantValueType))
                     continue;
                 // Reset for every row so a value never carries over from the previous row's type.
                 float? l1 = null;
@@ -121,7 +121,7 @@ namespace ConfigQuantum.Views
 
                 // Single-phase meters fill only the total column; l1..l3 are dropped even when the
                 // case set them, so a phase value read for such a meter never reaches the grid.
-                if (Device.MeterType == MeterType.Singlephase)
+                if (Device.MeterType == MeterType.SinglePhase)
                     FillSinglePhaseRowValues(row, sum);
                 else
                     FillPolyPhaseRowValues(row, l1, l2, l3, sum);
@@ -129,7 +129,7 @@ namespace ConfigQuantum.Views
             peCommonVector.SetInstantValues(values);
             // The phase vector diagram is updated only for poly-phase meters; the common diagram
             // is always updated.
-            if (Device.MeterType != MeterType.Singlephase)
+            if (Device.MeterType != MeterType.SinglePhase)
                 pePhaseVector.SetInstantValues(values);
         }
 
@@ -138,7 +138,7 @@ namespace ConfigQuantum.Views
         /// </summary>
         private void FillSinglePhaseRowValues(DataRow row, float? sum)
         {
-            row[BaseInstantValuesView.PhaseSum.FieldName] = ParameterHelper.GetCellString(sum);
+            row[PhaseSum.FieldName] = ParameterHelper.GetCellString(sum);
         }
 
         /// <summary>
@@ -148,10 +148,10 @@ namespace ConfigQuantum.Views
         {
             // Every phase cell is overwritten on each refresh, including with null, so stale phase
             // values never remain.
-            row[BaseInstantValuesView.PhaseL1.FieldName] = ParameterHelper.GetCellString(l1);
-            row[BaseInstantValuesView.PhaseL2.FieldName] = ParameterHelper.GetCellString(l2);
-            row[BaseInstantValuesView.PhaseL3.FieldName] = ParameterHelper.GetCellString(l3);
-            row[BaseInstantValuesView.PhaseSum.FieldName] = ParameterHelper.GetCellString(sum);
+            row[PhaseL1.FieldName] = ParameterHelper.GetCellString(l1);
+            row[PhaseL2.FieldName] = ParameterHelper.GetCellString(l2);
+            row[PhaseL3.FieldName] = ParameterHelper.GetCellString(l3);
+            row[PhaseSum.FieldName] = ParameterHelper.GetCellString(sum);
         }        
     }
 }

@@ -190,7 +190,7 @@ namespace ConfigQuantum.Views
             // This condition must agree with the ones in the column setup and in UpdateTable.
             // Otherwise values are read with no column to show them, or columns exist that are
             // never filled.
-            if (Device.TariffCount == TariffCount.TariffEightTariff)
+            if (Device.TariffCount == TariffCount.Eight)
             {
                 _readObjects.AddRange(new List<GxDlmsObjectRead>
                 {
@@ -314,7 +314,7 @@ namespace ConfigQuantum.Views
             _dt.Columns.Add(Tariff4.FieldName);
             // The same tariff-count test also decides which registers are read and which cells
             // UpdateTable fills.
-            if (Device.TariffCount == TariffCount.TariffEightTariff)
+            if (Device.TariffCount == TariffCount.Eight)
             {
                 _dt.Columns.Add(Tariff5.FieldName);
                 _dt.Columns.Add(Tariff6.FieldName);
@@ -512,7 +512,7 @@ namespace ConfigQuantum.Views
             // Tariffs 5 to 8 are written only when their DataTable columns were added in InitForm.
             // Setting a DataRow value by an unknown column name throws ArgumentException, so this
             // test must match the ones in InitForm.
-            if (Device.TariffCount == TariffCount.TariffEightTariff)
+            if (Device.TariffCount == TariffCount.Eight)
             {
                 // Row 1
                 _dt.Rows[ROW_ACTIVE_ENERGY_NUM][Tariff5.FieldName] =

@@ -223,11 +223,11 @@ namespace ConfigQuantum.Views
             // through with no error.
             switch (Device.MeterType)
             {
-                case MeterType.Single:
+                case MeterType.SinglePhase:
                     indicatorItems.Add(new IndicatorItem("1.0.12.7.0.255", true, true));
                     indicatorItems.Add(new IndicatorItem("1.0.11.7.0.255", true, true));
                     break;
-                case MeterType.Three:
+                case MeterType.PolyPhase:
                     indicatorItems.Add(new IndicatorItem("1.0.32.7.0.255", true, true));
                     indicatorItems.Add(new IndicatorItem("1.0.52.7.0.255", true, true));
                     indicatorItems.Add(new IndicatorItem("1.0.72.7.0.255", true, true));

@@ -215,7 +215,7 @@ namespace ConfigQuantum.Views
                 new IndicatorItem("0.0.96.1.0.255", true, true),
             };
 
-            // Only SINGLE_PHASE and THREE_PHASE add instantaneous readings. Any other MeterType
+            // Only SinglePhase and PolyPhase add instantaneous readings. Any other MeterType
             // value falls through the switch with nothing added. The list then holds the clock,
             // the serial number and the common energy and status items only, with no exception
             // raised.
@@ -223,7 +223,7 @@ namespace ConfigQuantum.Views
             {
                 // Single-phase reads the unsuffixed voltage, current and power totals, plus the
                 // neutral current. It reads no per-phase objects.
-                case MeterType.SINGLE_PHASE:
+                case MeterType.SinglePhase:
                     // Frequency and the total power factor appear in both branches. If one of them
                     // is moved into the common part, remove it from both branches, or the name is
                     // listed twice.
@@ -246,7 +246,7 @@ namespace ConfigQuantum.Views
                 // reactive powers are read both as a total and per phase A, B and C. For example,
                 // active power is read as 1.0.1.7.0.255 followed by 1.0.21, 1.0.41 and 1.0.61 with
                 // the same trailing groups.
-                case MeterType.THREE_PHASE:
+                case MeterType.PolyPhase:
                     // Within each quantity the order is total first, then phases A, B, C. Keep
                     // this order when adding quantities so the readings stay grouped in the same
                     // pattern.

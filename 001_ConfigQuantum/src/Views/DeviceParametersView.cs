@@ -183,9 +183,9 @@ namespace ConfigQuantum.Views
             resList.Add(GetManufacturerUseObject());
             resList.Add(GetLogicalDeviceNameUseObject());
             resList.Add(GetTransferRatioImpulsesUseObject());
-            // Ktt and Ktn exist only on M134 meters that are V5 or have minor firmware 501 or
+            // Ktt and Ktn exist only on PolyPhase meters that are V5 or have minor firmware 501 or
             // later. On other meters their spin edits are never limited, cleared or enabled.
-            if ((Device.MeterType == MeterType.M134) && (Device.IsV5 || Device.MinorFwVersion >= 501))
+            if ((Device.MeterType == MeterType.PolyPhase) && (Device.IsV5 || Device.MinorFwVersion >= 501))
             {
                 resList.Add(GetKttUseObject());
                 resList.Add(GetKtnUseObject());

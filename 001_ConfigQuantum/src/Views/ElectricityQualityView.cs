@@ -59,7 +59,7 @@ namespace ConfigQuantum.Views
 			// needs its own list here.
 			switch (Device.MeterType)
 			{
-				case MeterType.Vellalix:
+				case MeterType.SinglePhase:
 					// This meter reads only the phase 1 and frequency registers, so the phase 2
 					// and 3 rows are filled from codes that are not in this list.
 					_readObjects = new List<GxDlmsObjectRead>
@@ -71,7 +71,7 @@ namespace ConfigQuantum.Views
 						new GxDlmsObjectRead(new GXDLMSClock("0.0.1.0.0.255"), 2, 3)
 					};
 					break;
-				case MeterType.Quant:
+				case MeterType.PolyPhase:
 					_readObjects = new List<GxDlmsObjectRead>
 					{
 						new GxDlmsObjectRead(new GXDLMSRegister("1.0.32.128.0.255") { Scaler = dict["1.0.32.128.0.255"] }, 2, 3),

@@ -99,7 +99,7 @@ namespace ConfigQuantum.Views
             // keep blank deviation cells. Any meter type not listed throws.
             switch (Device.MeterType)
             {
-                case MeterType.EuroMeterKwhReactiveExport:
+                case MeterType.SinglePhase:
                     return GetReadRegistersObjects(new List<GXDLMSObject>
                     {
                         new GXDLMSRegister("1.0.32.128.0.255"),
@@ -109,7 +109,7 @@ namespace ConfigQuantum.Views
                         new GXDLMSClock("0.0.1.0.0.255")
                     });
 
-                case MeterType.EuroMeterKvarhExport:
+                case MeterType.PolyPhase:
                     return GetReadRegistersObjects(new List<GXDLMSObject>
                     {
                         new GXDLMSRegister("1.0.32.128.0.255"),
@@ -166,7 +166,7 @@ namespace ConfigQuantum.Views
             // attribute list serves both object kinds.
             return dlmsObjects.Select(x => new GxDlmsObjectRead(x, new List<GxAttributesRead>
             {
-                new GxAttributesRead(index: 2, dataIndex: 3)
+                new GxAttributesRead(attribute: 2, tryCount: 3)
                 {
                     // Only the clock read has ThrowException set; register reads leave it false.
                     ThrowException = x is GXDLMSClock,

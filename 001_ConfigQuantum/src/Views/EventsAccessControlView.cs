@@ -1,6 +1,7 @@
 namespace ConfigQuantum.Views
 {
     using Connection.Enums;
+    using Gurux.DLMS;
     using Gurux.DLMS.Objects;
 
     using System;

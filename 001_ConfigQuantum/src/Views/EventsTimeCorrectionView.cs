@@ -1,5 +1,6 @@
 namespace ConfigQuantum.Views
 {
+    using Gurux.DLMS;
     using Gurux.DLMS.Objects;
 
     using System;

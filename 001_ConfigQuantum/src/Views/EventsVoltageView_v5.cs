@@ -1,7 +1,6 @@
 using ConfigQuantum.Enums;
 using ConfigQuantum.Helpers;
 using ConfigQuantum.Models;
-using DevExpress.Data.Filtering;
 using Gurux.DLMS.Objects;
 using System.Collections.Generic;
 using ConfigQuantum.Localizations;

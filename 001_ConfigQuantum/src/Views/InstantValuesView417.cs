@@ -17,7 +17,7 @@ namespace ConfigQuantum.Views
         protected override List<InstantValueType> GetInstantValueTypes() =>
             Device.MeterType switch
             {
-                MeterType.Single =>
+                MeterType.SinglePhase =>
                     new List<InstantValueType>
                     {
                         InstantValueType.ActivePower,
@@ -29,7 +29,7 @@ namespace ConfigQuantum.Views
                         InstantValueType.CurrentNeutral,
                         InstantValueType.Frequency
                     },
-                MeterType.Three =>
+                MeterType.PolyPhase =>
                     new List<InstantValueType>
                     {
                         InstantValueType.ActivePower,
@@ -61,7 +61,7 @@ namespace ConfigQuantum.Views
             // the cached path returns.
             return Device.MeterType switch
             {
-                MeterType.Single =>
+                MeterType.SinglePhase =>
                     new List<GxDlmsObjectRead>
                     {
                         new GxDlmsObjectRead(_instantValuesProfile, 3, 3),
@@ -69,7 +69,7 @@ namespace ConfigQuantum.Views
                     {
                         new GxDlmsObjectRead(_instantValuesProfile, 2, 3),
                     }).ToList(),
-                MeterType.Three =>
+                MeterType.PolyPhase =>
                     new List<GxDlmsObjectRead>
                     {
                         new GxDlmsObjectRead(_instantValuesProfile, 3, 3),

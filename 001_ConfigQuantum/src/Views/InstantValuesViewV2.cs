@@ -20,7 +20,7 @@ namespace ConfigQuantum.Views
         protected override List<InstantValueType> GetInstantValueTypes() => 
             Device.MeterType switch
             {
-                MeterType.Single => new List<InstantValueType>
+                MeterType.SinglePhase => new List<InstantValueType>
                             {
                                 InstantValueType.ActivePower,
                                 InstantValueType.ReactivePower,
@@ -34,7 +34,7 @@ namespace ConfigQuantum.Views
                                 InstantValueType.DiffCurrentProcent,
                                 InstantValueType.Frequency
                             },
-                MeterType.Three => new List<InstantValueType>
+                MeterType.PolyPhase => new List<InstantValueType>
                                     {
                                         InstantValueType.ActivePower,
                                         InstantValueType.ReactivePower,
@@ -61,7 +61,7 @@ namespace ConfigQuantum.Views
             // the table.
             return _readObjects = Device.MeterType switch
             {
-                MeterType.Single => GetReadRegistersObjects(
+                MeterType.SinglePhase => GetReadRegistersObjects(
                     new List<GXDLMSObject>
                     {
                         new GXDLMSRegister("1.0.1.7.0.255"), // Фазная активная мощность сумма фаз Ppsm
@@ -77,7 +77,7 @@ namespace ConfigQuantum.Views
                         new GXDLMSRegister("1.0.14.7.0.255"), // Частота сети F
                         new GXDLMSClock("0.0.1.0.0.255"), // Дата и время электросчетчика
                     }),
-                MeterType.Three => GetReadRegistersObjects(
+                MeterType.PolyPhase => GetReadRegistersObjects(
                     new List<GXDLMSObject>
                     {
                         new GXDLMSRegister("1.0.21.7.0.255"), // Фазная активная мощность фаза L1 PA
@@ -127,7 +127,7 @@ namespace ConfigQuantum.Views
             peCommonVector.SetInstantValues(instantValues);
             // The per-phase vector diagram only makes sense with three phases, so single-phase
             // meters update the common diagram alone.
-            if (Device.MeterType != MeterType.Single)
+            if (Device.MeterType != MeterType.SinglePhase)
                 pePhaseVector.SetInstantValues(instantValues);
         }
 

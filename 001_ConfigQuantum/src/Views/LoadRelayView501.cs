@@ -101,9 +101,9 @@ namespace ConfigQuantum.Views
             // На счетчике Квантум не используется.
             lgcMagneticField.HideLimitValue();
 
-            // Differential current is only used on Prom meters. Other types hide the group and
+            // Differential current is only used on SinglePhase meters. Other types hide the group and
             // never read, write or localize it, so every later use checks the same condition.
-            if (Device.MeterType == MeterType.Prom)
+            if (Device.MeterType == MeterType.SinglePhase)
                 lgcDiffCurrent.Init(_scalerDiffCurrent);
             else
                 lgcDiffCurrent.Visible = false;
@@ -191,7 +191,7 @@ namespace ConfigQuantum.Views
             lgcTemperature.RefreshData((uint)_limiterByTemp.ThresholdActive * _scalerTemp,
                 _limiterByTemp.MinOverThresholdDuration, _limiterByTemp.MinUnderThresholdDuration);
 
-            if (Device.MeterType == MeterType.Prom)
+            if (Device.MeterType == MeterType.SinglePhase)
                 lgcDiffCurrent.RefreshData((uint)_limiterByDiffCurrent.ThresholdActive * _scalerDiffCurrent,
                     _limiterByDiffCurrent.MinOverThresholdDuration, _limiterByDiffCurrent.MinUnderThresholdDuration);
 
@@ -219,7 +219,7 @@ namespace ConfigQuantum.Views
                 new GxDlmsObjectRead(_limiterByTemp, new int[] { 3, 6, 7 }),
             };
 
-            if (Device.MeterType == MeterType.Prom)
+            if (Device.MeterType == MeterType.SinglePhase)
                 res.Add(new GxDlmsObjectRead(_limiterByDiffCurrent, new int[] { 3, 6, 7 }));
 
             return res;
@@ -265,7 +265,7 @@ namespace ConfigQuantum.Views
             res.AddRange(lgcMagneticField.GetLimiterWriteObjects(Device, _limiterByMagneticField, _scalerMagneticField));
             res.AddRange(lgcTemperature.GetLimiterWriteObjects(Device, _limiterByTemp, _scalerTemp));
 
-            if (Device.MeterType == MeterType.Prom)
+            if (Device.MeterType == MeterType.SinglePhase)
                 res.AddRange(lgcDiffCurrent.GetLimiterWriteObjects(Device, _limiterByDiffCurrent, _scalerDiffCurrent));
 
             if (ceCaseCover.IsNeedToUpdateValue(out var nVal))
@@ -332,7 +332,7 @@ namespace ConfigQuantum.Views
             lgcMagneticField.Localize(RES_STR_MAGNETIC_FIELD_LIMITER, string.Empty);
             lgcTemperature.Localize(RES_STR_TEMPERATURE_LIMITER, "Common_Celsius");
 
-            if(Device.MeterType == MeterType.Prom)
+            if(Device.MeterType == MeterType.SinglePhase)
                 lgcDiffCurrent.Localize(RES_STR_DIFF_CURRENT_LIMITER, "Common_Procent");
         }
 

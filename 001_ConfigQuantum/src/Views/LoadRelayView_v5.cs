@@ -89,9 +89,9 @@ namespace ConfigQuantum.Views
             lgcTemperature.ClearValue();
             lgcDiffCurrent.ClearValue();
 
-            // Differential current exists only on UNIVERSAL meters. The same check guards the read
+            // Differential current exists only on SinglePhase meters. The same check guards the read
             // list, the write list and localisation.
-            if (Device.MeterType != MeterType.UNIVERSAL)
+            if (Device.MeterType != MeterType.SinglePhase)
                 lgcDiffCurrent.Visible = false;
 
             // Without High authentication every editor is read-only and both relay buttons are
@@ -126,9 +126,9 @@ namespace ConfigQuantum.Views
             objList.Add(new GxDlmsObjectRead(_voltageReg, 3, 3));
             objList.Add(new GxDlmsObjectRead(_tempReg, 3, 3));
 
-            // Meters that are not UNIVERSAL get a null entry here instead of the
+            // Meters that are not SinglePhase get a null entry here instead of the
             // differential-current register.
-            objList.Add(Device.MeterType == MeterType.UNIVERSAL ? new GxDlmsObjectRead(_diffCurrReg, 3, 3) : null);
+            objList.Add(Device.MeterType == MeterType.SinglePhase ? new GxDlmsObjectRead(_diffCurrReg, 3, 3) : null);
 
             // Limiter attributes 3, 6 and 7 are the active threshold and the minimum over- and
             // under-threshold durations. These match the properties the refresh methods read.
@@ -139,9 +139,9 @@ namespace ConfigQuantum.Views
             // field is hidden, and it is shown and written with a fixed scale of 1.
             objList.Add(GetReadObject(_limiterByMagneticField, new[] { 6, 7 }, RefreshMagneticFieldLimiter));
             objList.Add(GetReadObject(_limiterByTemp, new[] { 3, 6, 7 }, RefreshTemperatureLimiter));
-            objList.Add(Device.MeterType == MeterType.UNIVERSAL ? GetReadObject(_limiterByDiffCurrent, new[] { 3, 6, 7 }, RefreshDiffCurrentLimiter) : null);
+            objList.Add(Device.MeterType == MeterType.SinglePhase ? GetReadObject(_limiterByDiffCurrent, new[] { 3, 6, 7 }, RefreshDiffCurrentLimiter) : null);
 
-            // Drops the null entries added for meters that are not UNIVERSAL, so the caller never
+            // Drops the null entries added for meters that are not SinglePhase, so the caller never
             // receives null items.
             return objList.Where(x => x != null).ToList();
         }
@@ -172,7 +172,7 @@ namespace ConfigQuantum.Views
             objList.AddRange(GetWriteObjects(lgcVoltage.GetLimiterWriteObjects(Device, _limiterByVoltage, _voltageReg.Scaler), RefreshVoltageLimiter));
             objList.AddRange(GetWriteObjects(lgcMagneticField.GetLimiterWriteObjects(Device, _limiterByMagneticField, 1), RefreshMagneticFieldLimiter));
             objList.AddRange(GetWriteObjects(lgcTemperature.GetLimiterWriteObjects(Device, _limiterByTemp, _tempReg.Scaler), RefreshTemperatureLimiter));
-            if (Device.MeterType == MeterType.UNIVERSAL)
+            if (Device.MeterType == MeterType.SinglePhase)
                 objList.AddRange(GetWriteObjects(lgcDiffCurrent.GetLimiterWriteObjects(Device, _limiterByDiffCurrent, _diffCurrReg.Scaler), RefreshDiffCurrentLimiter));
 
             if (ceCaseCover.IsNeedToUpdateValue(out isValueChanged))
@@ -230,7 +230,7 @@ namespace ConfigQuantum.Views
             lgcMagneticField.Localize(RES_STR_MAGNETIC_FIELD_LIMITER, "");
             lgcTemperature.Localize(RES_STR_TEMPERATURE_LIMITER, "Common_Celsius");
 
-            if (Device.MeterType == MeterType.UNIVERSAL)
+            if (Device.MeterType == MeterType.SinglePhase)
                 lgcDiffCurrent.Localize(RES_STR_DIFF_CURRENT_LIMITER, "Common_Procent");
         }
 

@@ -186,7 +186,7 @@ namespace ConfigQuantum.Views
 			}
 
 			// Each event row adds 19 px. With the 24 base events this is 456 px, and 50 + 456 =
-			// 506 raises the 440 minimum height. With the longest list (39 events for Ae) it is
+			// 506 raises the 440 minimum height. With the longest list (39 events for PolyPhase) it is
 			// 741 px, giving a minimum height of 791.
 			var additionalEventHeight = eventsList.Count * 19;
 			pcGridControl.Size = new Size(pcGridControl.Size.Width, pcGridControl.Size.Height + additionalEventHeight);
@@ -213,8 +213,8 @@ namespace ConfigQuantum.Views
 			// GetObjectsForRead.
 			switch (Device.MeterModel)
 			{
-				case MeterModel.Si56Y:
-				case MeterModel.Si86Y:
+				case MeterModel.ST10009W2:
+				case MeterModel.ST200012W2:
 					settings485.Visible = false;
 					settingsIr.Location = new Point(settingsIr.Location.X, settingsIr.Location.Y - 106);
 					settingsInterface1.Location = new Point(settingsInterface1.Location.X, settingsInterface1.Location.Y - 106);
@@ -225,9 +225,9 @@ namespace ConfigQuantum.Views
 					MinimumSize = new Size(Size.Width - COLUMN_WIDTH, Size.Height);
 					Size = MinimumSize;
 					break;
-				case MeterModel.Si30M:
-				case MeterModel.Si56M:
-				case MeterModel.Si86M:
+				case MeterModel.ST301D:
+				case MeterModel.ST10009D:
+				case MeterModel.ST200012D:
 					// Only Interface2 sits below the hidden Interface1 panel, so only it moves up.
 					settingsInterface1.Visible = false;
 					settingsInterface2.Location = new Point(settingsInterface2.Location.X, settingsInterface2.Location.Y - 106);
@@ -290,17 +290,17 @@ namespace ConfigQuantum.Views
 
 			switch (Device.MeterModel)
 			{
-				case MeterModel.Si56Y:
-				case MeterModel.Si86Y:
+				case MeterModel.ST10009W2:
+				case MeterModel.ST200012W2:
 					return new List<GxDlmsObjectRead>
 					{
 						new GxDlmsObjectRead(_pushSetupIr, new int[] {2, 5, 6, 7}, 3),
 						new GxDlmsObjectRead(_pushSetupInterface1, new int[] {2, 5, 6, 7}, 3),
 						new GxDlmsObjectRead(_pushSetupInterface2, new int[] {2, 5, 6, 7}, 3)
 					};
-				case MeterModel.Si30M:
-				case MeterModel.Si56M:
-				case MeterModel.Si86M:
+				case MeterModel.ST301D:
+				case MeterModel.ST10009D:
+				case MeterModel.ST200012D:
 					return new List<GxDlmsObjectRead>
 					{
 						new GxDlmsObjectRead(_pushSetup485, new int[] {2, 5, 6, 7}, 3),
@@ -526,7 +526,7 @@ namespace ConfigQuantum.Views
 		/// <summary>
 		/// The row order in the grid is the order in which names are added here. Firmware below
 		/// minor version 501 gets only the 24 base events (indices 0 to 23). Indices 24 to 26 are
-		/// never listed. Ae and Si each add their own pairs, and Ae also adds the three per-phase
+		/// never listed. PolyPhase and SinglePhase each add their own pairs, and PolyPhase also adds the three per-phase
 		/// events 41 to 43.
 		/// </summary>
 		private static List<string> GetEventsList(ObbezoDlmsDevice device)
@@ -569,14 +569,14 @@ namespace ConfigQuantum.Views
 				list.Add("0.1.96.11.27.255");
 				list.Add("0.1.96.11.28.255");
 			}
-			if (device.MeterType == MeterType.Ae)
+			if (device.MeterType == MeterType.PolyPhase)
 			{
 				list.Add("0.1.96.11.29.255");
 				list.Add("0.1.96.11.30.255");
 			}
 			list.Add("0.1.96.11.31.255");
 			list.Add("0.1.96.11.32.255");
-			if (device.MeterType == MeterType.Si)
+			if (device.MeterType == MeterType.SinglePhase)
 			{
 				list.Add("0.1.96.11.33.255");
 				list.Add("0.1.96.11.34.255");
@@ -587,7 +587,7 @@ namespace ConfigQuantum.Views
 			list.Add("0.1.96.11.38.255");
 			list.Add("0.1.96.11.39.255");
 			list.Add("0.1.96.11.40.255");
-			if (device.MeterType == MeterType.Ae)
+			if (device.MeterType == MeterType.PolyPhase)
 			{
 				list.Add("0.1.96.11.41.255");
 				list.Add("0.1.96.11.42.255");

@@ -358,7 +358,7 @@ namespace ConfigQuantum.Views
 
 			// The reverse-phase and per-phase current events appear only for three-phase meters,
 			// and the L/N unbalance events only for single-phase meters.
-			if (device.MeterType == MeterType.Three_Phase)
+			if (device.MeterType == MeterType.PolyPhase)
 			{
 				eventsForRead.Add("0.1.96.11.29.255");	//	 Reverse phases - Start
 				eventsForRead.Add("0.1.96.11.30.255");	//	 Reverse phases - End
@@ -367,7 +367,7 @@ namespace ConfigQuantum.Views
 			eventsForRead.Add("0.1.96.11.31.255");	//	 Change of settings - Start
 			eventsForRead.Add("0.1.96.11.32.255");	//	 Change of settings - End
 
-			if (device.MeterType == MeterType.Single_Phase)
+			if (device.MeterType == MeterType.SinglePhase)
 			{
 				eventsForRead.Add("0.1.96.11.33.255");	//	 Current unbalance between L and N - Start
 				eventsForRead.Add("0.1.96.11.34.255");	//	 Current unbalance between L and N - End
@@ -380,7 +380,7 @@ namespace ConfigQuantum.Views
 			eventsForRead.Add("0.1.96.11.39.255");	//	 Over tangents Q
 			eventsForRead.Add("0.1.96.11.40.255");	//	 Low battery voltage
 			
-			if (device.MeterType == MeterType.Three_Phase)
+			if (device.MeterType == MeterType.PolyPhase)
 			{
 				eventsForRead.Add("0.1.96.11.41.255");	//	 Current and no voltage in phase A
 				eventsForRead.Add("0.1.96.11.42.255");	//	 Current and no voltage in phase B

@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
 using Connection;
-using Connection.Model;
 using Connection.Enums;
 using Gurux.DLMS.Objects;
 
@@ -345,13 +344,13 @@ namespace ConfigQuantum.Views
             if (Device.IsV5 ||
                 (!Device.IsV5 && Device.MinorFwVersion >= 901))
             {
-                // V5 meters and D5 meter types keep the day profile under "1.0.98.2.0.255", other
+                // V5 meters and PolyPhase meter types keep the day profile under "1.0.98.2.0.255", other
                 // meters under "1.0.99.2.0.255". The month profile uses "1.0.98.1.0.255" for every
                 // meter that reaches this branch.
                 items.AddRange(new List<ClearItemInfo>
                                    {
                                        new ClearItemInfo(
-                                           (Device.IsV5 || Device.MeterType == MeterType.D5) ? "1.0.98.2.0.255" : "1.0.99.2.0.255",
+                                           (Device.IsV5 || Device.MeterType == MeterType.PolyPhase) ? "1.0.98.2.0.255" : "1.0.99.2.0.255",
                                            RES_STR_START_DAY_PROFILE,
                                            RES_STR_START_DAY_PROFILE_QUESTION),
                                        new ClearItemInfo("1.0.98.1.0.255",

@@ -61,7 +61,7 @@ namespace ConfigQuantum.Views
             box.Properties.Items.Clear();
             // The list is rebuilt on each popup so it follows the device's current tariff count:
             // the 8-tariff list or the 4-tariff list.
-            box.Properties.Items.AddRange(Device.TariffCount == TariffCount.Tariff8 ? ListTariff8 : ListTariff4);
+            box.Properties.Items.AddRange(Device.TariffCount == TariffCount.Eight ? ListTariff8 : ListTariff4);
         }
         private void riPassiveWeek_QueryPopUp(object sender, CancelEventArgs e)
         {

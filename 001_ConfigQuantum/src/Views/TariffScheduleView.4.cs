@@ -1,19 +1,15 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ConfigQuantum.Abstraction;
 using Gurux.DLMS.Objects.Enums;
 using ConfigQuantum.Controls;
 using System.Resources;
-using ConfigQuantum.DataAccess;
 using DevExpress.XtraEditors;
 using System.Drawing;
 using Gurux.DLMS.Enums;
 using ConfigQuantum.Helpers;
 using ConfigQuantum.Models;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Frames;
 using DataSet = Gurux.DLMS.Objects.GXDLMSProfileGeneric;
-using ConfigQuantum.Services;
 namespace ConfigQuantum.Views
 {
     public partial class TariffScheduleView : MainView
@@ -32,7 +28,26 @@ namespace ConfigQuantum.Views
         private static readonly List<Color> PassiveDaysColors = new List<Color>() { Color.DarkCyan, Color.DarkOrange, Color.Red, Color.DarkSlateBlue, Color.Maroon, Color.MediumTurquoise, Color.MediumVioletRed, Color.MediumSeaGreen, Color.Goldenrod, Color.OrangeRed };
         #endregion
 
+        /// <summary>
+        /// A new colour for an active day goes into the focused day row, and the calendar redraws
+        /// its days in it.
+        /// </summary>
+        private void riActiveDayColor_ColorChanged(object sender, System.EventArgs e)
+        {
+            gvActiveDayIdTable.SetFocusedValue(((ColorEdit)sender).EditValue);
+            dncTariff.SetActiveDaysColors(GetDictionaryActiveDaysColors());
+            dncTariff.Refresh();
+        }
 
-
+        /// <summary>
+        /// A new colour for a passive day goes into the focused day row, and the calendar redraws
+        /// its days in it.
+        /// </summary>
+        private void riPassiveDayColor_ColorChanged(object sender, System.EventArgs e)
+        {
+            gvPassiveDayIdTable.SetFocusedValue(((ColorEdit)sender).EditValue);
+            dncTariff.SetPassiveDaysColors(GetDictionaryPassiveDaysColors());
+            dncTariff.Refresh();
+        }
     }
 }

@@ -3,10 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Connection.Events;
-using ConfigQuantum.Params.BaseParams;
-using ConfigQuantum.Worker;
-using ConfigQuantum.Worker.ParamsWorker;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -224,11 +220,11 @@ namespace ConfigQuantum.Views
             dncTariff.SetYear(DateTime.Now.Year);
             sbNext.Text = (year + 1).ToString();
             sbPrevious.Text = (year - 1).ToString();
-            // Only SOYUZ_M gets the smaller limits, with 8 seasons and 8 tariff switches per day.
+            // Only SinglePhase gets the smaller limits, with 8 seasons and 8 tariff switches per day.
             // Every other meter type, including any new one, falls to the else branch with 14
             // seasons and 14 switches. The day-profile, week and special-day limits are the same
             // for both branches.
-            if (Device.MeterType == Connection.Enums.MeterType.SOYUZ_M)
+            if (Device.MeterType == Connection.Enums.MeterType.SinglePhase)
             {
                 _maxDaysCategory = 8;
                 _maxWeeks = 8;
