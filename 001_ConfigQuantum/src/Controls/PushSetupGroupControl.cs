@@ -5,7 +5,6 @@ using System.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraGrid.Repository;
 
 namespace ConfigQuantum.Controls
 {
