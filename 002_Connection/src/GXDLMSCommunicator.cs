@@ -158,6 +158,16 @@ namespace Connection
                 if (_parent.Delay > 0)
                     Thread.Sleep(_parent.Delay);
                 reply.Clear();
+                // An answer that came too late, or one to a stopped request, is dropped so that it
+                // is not taken for the answer to this request.
+                try
+                {
+                    while (true)
+                        _parent.Media.Receive(0);
+                }
+                catch (TimeoutException)
+                {
+                }
                 _parent.Media.Send(frame);
                 List<byte> received = new List<byte>();
                 do
