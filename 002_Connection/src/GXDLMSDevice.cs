@@ -13,6 +13,7 @@ namespace Connection
     public class GXDLMSDevice
     {
         private readonly Timer _keepAliveTimer;
+        private volatile bool _keepAliveOn;
         protected DeviceState m_Status;
 
         /// <summary>
@@ -61,8 +62,15 @@ namespace Connection
         {
             WaitTime = 5;
             Comm = new GXDLMSCommunicator(this);
-            _keepAliveTimer = new Timer { AutoReset = true };
-            _keepAliveTimer.Elapsed += (sender, e) => KeepAlive_Elapsed(sender, e);
+            // The timer is started again only after a keep-alive ends, so a meter that is slow to
+            // answer does not get several at once.
+            _keepAliveTimer = new Timer { AutoReset = false };
+            _keepAliveTimer.Elapsed += (sender, e) =>
+            {
+                KeepAlive_Elapsed(sender, e);
+                if (_keepAliveOn)
+                    _keepAliveTimer.Start();
+            };
         }
 
         /// <summary>
@@ -76,12 +84,14 @@ namespace Connection
             if (InactivityTimeout > 0)
             {
                 _keepAliveTimer.Interval = InactivityTimeout * 500;
+                _keepAliveOn = true;
                 _keepAliveTimer.Start();
             }
         }
 
         public void KeepAliveStop()
         {
+            _keepAliveOn = false;
             _keepAliveTimer.Stop();
         }
 
