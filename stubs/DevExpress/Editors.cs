@@ -28,18 +28,24 @@ namespace DevExpress.XtraEditors
 
     internal static class EditHelper
     {
-        /// <summary>Raises the Changing events of a change; returns false when cancelled.</summary>
-        public static bool Changing(object editor, RepositoryItem item, ChangingEventHandler handler, ChangingEventArgs args)
+        /// <summary>
+        /// Stores a new value in field: raises the Changing events (a handler may cancel or replace
+        /// the value), runs apply and raises the Changed events. False when equal or cancelled.
+        /// </summary>
+        public static bool Change(object editor, RepositoryItem item, ChangingEventHandler changing, EventHandler changed,
+                                  ref object field, object value, Func<object, object> normalize, Action apply)
         {
-            handler?.Invoke(editor, args);
+            value = normalize(value);
+            if (Equals(field, value)) return false;
+            var args = new ChangingEventArgs(field, value);
+            changing?.Invoke(editor, args);
             if (!args.Cancel) item.RaiseEditValueChanging(editor, args);
-            return !args.Cancel;
-        }
-
-        public static void Changed(object editor, RepositoryItem item, EventHandler handler)
-        {
-            handler?.Invoke(editor, EventArgs.Empty);
+            if (args.Cancel) return false;
+            field = normalize(args.NewValue);
+            apply?.Invoke();
+            changed?.Invoke(editor, EventArgs.Empty);
             item.RaiseEditValueChanged(editor);
+            return true;
         }
 
         public static object Normalize(object value) { return value is DBNull ? null : value; }
@@ -110,23 +116,11 @@ namespace DevExpress.XtraEditors
 
         internal bool SetEditValue(object value)
         {
-            value = Normalize(value);
-            if (Equals(_editValue, value))
-            {
-                ShowValue();
-                return false;
-            }
-            var args = new ChangingEventArgs(_editValue, value);
-            if (!EditHelper.Changing(this, Item, EditValueChanging, args))
-            {
-                ShowValue();
-                return false;
-            }
-            _editValue = Normalize(args.NewValue);
+            if (EditHelper.Change(this, Item, EditValueChanging, EditValueChanged, ref _editValue, value, Normalize,
+                                  () => { ShowValue(); OnValueChanged(); }))
+                return true;
             ShowValue();
-            OnValueChanged();
-            EditHelper.Changed(this, Item, EditValueChanged);
-            return true;
+            return false;
         }
 
         internal virtual void OnValueChanged() { }
@@ -532,22 +526,10 @@ namespace DevExpress.XtraEditors
 
         internal bool SetEditValue(object value)
         {
-            value = Normalize(value);
-            if (Equals(_editValue, value))
-            {
-                ShowValue();
-                return false;
-            }
-            var args = new ChangingEventArgs(_editValue, value);
-            if (!EditHelper.Changing(this, Item, EditValueChanging, args))
-            {
-                ShowValue();
-                return false;
-            }
-            _editValue = Normalize(args.NewValue);
+            if (EditHelper.Change(this, Item, EditValueChanging, EditValueChanged, ref _editValue, value, Normalize, ShowValue))
+                return true;
             ShowValue();
-            EditHelper.Changed(this, Item, EditValueChanged);
-            return true;
+            return false;
         }
 
         private string Format(object value)
@@ -665,13 +647,7 @@ namespace DevExpress.XtraEditors
 
         private bool SetEditValue(object value)
         {
-            value = EditHelper.Normalize(value);
-            if (Equals(_editValue, value)) return false;
-            var args = new ChangingEventArgs(_editValue, value);
-            if (!EditHelper.Changing(this, Item, EditValueChanging, args)) return false;
-            _editValue = EditHelper.Normalize(args.NewValue);
-            EditHelper.Changed(this, Item, EditValueChanged);
-            return true;
+            return EditHelper.Change(this, Item, EditValueChanging, EditValueChanged, ref _editValue, value, EditHelper.Normalize, null);
         }
 
         /// <summary>Selects the item equal to a value, or shows it as text, without raising events.</summary>
@@ -790,11 +766,9 @@ namespace DevExpress.XtraEditors
 
         private void SetEditValue(bool value)
         {
-            if (base.Checked == value) return;
-            var args = new ChangingEventArgs(base.Checked, value);
-            if (!EditHelper.Changing(this, Item, EditValueChanging, args)) return;
-            base.Checked = Convert.ToBoolean(args.NewValue);
-            EditHelper.Changed(this, Item, EditValueChanged);
+            object current = base.Checked;
+            EditHelper.Change(this, Item, EditValueChanging, EditValueChanged, ref current, value, v => v != null && Convert.ToBoolean(v),
+                              () => base.Checked = (bool)current);
         }
 
         public void Load(object value) { base.Checked = value is bool && (bool)value; }
