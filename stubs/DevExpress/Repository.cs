@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors.Repository
         internal void Attach(Control owner)
         {
             Owner = owner;
-            if (owner is CheckEdit || owner is LabelControl) _appearance = new AppearanceObject(owner);
+            if (owner is CheckEdit) _appearance = new AppearanceObject(owner);
             OnChanged();
         }
 
