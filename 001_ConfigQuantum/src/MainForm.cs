@@ -170,7 +170,7 @@ namespace ConfigQuantum
 
         private void Device_StatusChanged(object sender, DeviceState state)
         {
-            BeginInvoke(new Action(() =>
+            Post(() =>
             {
                 if (sender != _device)
                     return;
@@ -192,19 +192,19 @@ namespace ConfigQuantum
                     _treeFactoryMode = null;
                 }
                 UpdateButtons();
-            }));
+            });
         }
 
         private void Device_Progress(object sender, string description, int current, int maximum)
         {
-            BeginInvoke(new Action(() =>
+            Post(() =>
             {
                 if (sender != _device || !IsBusy)
                     return;
                 _progress.Maximum = Math.Max(1, maximum);
                 _progress.Value = Math.Min(current, _progress.Maximum);
                 _progress.Visible = true;
-            }));
+            });
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace ConfigQuantum
         /// </summary>
         private void Device_Exception(object sender, string description, bool reconnect)
         {
-            BeginInvoke(new Action(() =>
+            Post(() =>
             {
                 if (sender != _device)
                     return;
@@ -224,7 +224,7 @@ namespace ConfigQuantum
                     _device.ReconnectConnection();
                 else
                     _device.Disconnect();
-            }));
+            });
         }
 
         #endregion
@@ -432,19 +432,28 @@ namespace ConfigQuantum
         }
 
         /// <summary>
+        /// Device reports come from its threads; they reach the window only while it exists.
+        /// </summary>
+        private void Post(Action action)
+        {
+            if (IsHandleCreated && !IsDisposed)
+                BeginInvoke(action);
+        }
+
+        /// <summary>
         /// The device stops reporting before it is disconnected, so its threads find no window.
         /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        protected override void Dispose(bool disposing)
         {
             Localization.OnLanguageChanged -= Language_Changed;
-            if (_device != null)
+            if (disposing && _device != null)
             {
                 _device.OnStatusChanged = null;
                 _device.OnException = null;
                 _device.OnProgress = null;
                 _device.Disconnect();
             }
-            base.OnFormClosed(e);
+            base.Dispose(disposing);
         }
 
         private static string L(string key)
