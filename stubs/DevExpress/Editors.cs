@@ -58,6 +58,7 @@ namespace DevExpress.XtraEditors
         private object _editValue;
         private bool _showing;
         private bool _typed;
+        private bool _inPlace;
 
         public TextEdit() : this(null) { }
 
@@ -140,6 +141,7 @@ namespace DevExpress.XtraEditors
         {
             _editValue = Normalize(value);
             OldEditValue = _editValue;
+            _inPlace = true;
             ShowValue();
         }
 
@@ -213,7 +215,8 @@ namespace DevExpress.XtraEditors
 
         protected override void OnEnter(EventArgs e)
         {
-            OldEditValue = _editValue;
+            // An in-place editor keeps the cell's value as OldEditValue for its whole edit.
+            if (!_inPlace) OldEditValue = _editValue;
             base.OnEnter(e);
         }
 
@@ -327,6 +330,17 @@ namespace DevExpress.XtraEditors
 
         internal override bool CommitsWhileTyping { get { return false; } }
 
+        private ToolStripDropDown _dropDown;
+
+        /// <summary>True while the calendar is open.</summary>
+        internal bool PopupOpen { get; private set; }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) _dropDown?.Dispose();
+            base.Dispose(disposing);
+        }
+
         internal override object ParseText(string text, out bool ok)
         {
             if (text.Trim().Length == 0)
@@ -350,16 +364,18 @@ namespace DevExpress.XtraEditors
             var calendar = new MonthCalendar { MaxSelectionCount = 1, ShowToday = Properties.ShowToday };
             if (EditValue is DateTime && DateTime >= calendar.MinDate && DateTime <= calendar.MaxDate)
                 calendar.SetDate(DateTime);
-            var host = new ToolStripControlHost(calendar) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = calendar.Size };
-            var dropDown = new ToolStripDropDown { Padding = Padding.Empty };
-            dropDown.Items.Add(host);
+            // The drop-down's own font and size: the calendar does not draw its days in small fonts.
+            _dropDown?.Dispose();
+            var dropDown = _dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+            dropDown.Items.Add(new ToolStripControlHost(calendar) { Margin = Padding.Empty, Padding = Padding.Empty });
+            PopupOpen = true;
             calendar.DateSelected += (s, e) =>
             {
                 var time = EditValue is DateTime ? DateTime.TimeOfDay : TimeSpan.Zero;
                 dropDown.Close();
                 SetEditValue(e.Start.Date + time);
             };
-            dropDown.Closed += (s, e) => dropDown.Dispose();
+            dropDown.Closed += (s, e) => PopupOpen = false;
             dropDown.Show(this, new Point(0, Height));
         }
     }

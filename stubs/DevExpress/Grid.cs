@@ -381,6 +381,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private Control _editor;
         private GridColumn _editorColumn;
         private int _editorRow;
+        private bool _validating;
+        private bool _refused;
 
         public GridView()
         {
@@ -631,7 +633,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void SetFocusedRow(int rowHandle, bool syncGrid)
         {
             if (rowHandle == _focusedRowHandle) return;
-            CloseEditor(false);
+            if (!CloseEditor(false))
+            {
+                // The editor refused its value: the focus stays on its row.
+                var grid = GridControl;
+                if (grid != null && grid.IsHandleCreated) grid.BeginInvoke((MethodInvoker)SyncCurrentCell);
+                return;
+            }
             int prev = _focusedRowHandle;
             _focusedRowHandle = rowHandle;
             if (syncGrid) SyncCurrentCell();
@@ -668,6 +676,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var column = ColumnAt(columnIndex);
             if (column == null || rowIndex < 0 || rowIndex >= RowCount) return;
+            if (!CloseEditor(false)) return;
             _focusedColumn = column;
             SetFocusedRow(rowIndex, false);
             if (!column.Editable) return;
@@ -705,6 +714,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _editorRow = rowIndex;
             editor.Bounds = grid.GetCellDisplayRectangle(dgvColumn.Index, rowIndex, false);
             editor.Leave += EditorLeave;
+            editor.GotFocus += (s, e) => _refused = false;
             editor.KeyDown += EditorKeyDown;
             grid.Controls.Add(editor);
             editor.Focus();
@@ -724,8 +734,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void EditorLeave(object sender, EventArgs e)
         {
             var editor = (Control)sender;
-            if (editor != _editor) return;
-            if (!CloseEditor(false)) editor.BeginInvoke((MethodInvoker)(() => editor.Focus()));
+            if (editor != _editor || (editor as DateEdit)?.PopupOpen == true) return;
+            CloseEditor(false);
         }
 
         /// <summary>
@@ -735,22 +745,42 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal bool CloseEditor(bool discard)
         {
             if (_editor == null) return true;
+            // While a refused value waits for the editor to regain focus, the rest of the same
+            // gesture is refused without asking again.
+            if (!discard && (_validating || _refused)) return false;
             var editor = _editor;
             var edit = (IEdit)editor;
             if (!discard)
             {
                 edit.Commit();
                 var args = new CancelEventArgs();
-                edit.Item.RaiseValidating(editor, args);
-                if (args.Cancel) return false;
-                var row = GetDataRow(_editorRow);
-                if (row != null && row.RowState != DataRowState.Detached && row.Table.Columns.Contains(_editorColumn.FieldName))
+                _validating = true;
+                try
                 {
-                    var value = edit.EditValue ?? DBNull.Value;
-                    if (!Equals(row[_editorColumn.FieldName], value)) row[_editorColumn.FieldName] = value;
+                    edit.Item.RaiseValidating(editor, args);
+                    var row = GetDataRow(_editorRow);
+                    if (!args.Cancel && row != null && row.RowState != DataRowState.Detached && row.Table.Columns.Contains(_editorColumn.FieldName))
+                    {
+                        var value = edit.EditValue ?? DBNull.Value;
+                        if (!Equals(row[_editorColumn.FieldName], value)) row[_editorColumn.FieldName] = value;
+                    }
+                }
+                catch (Exception ex) when (ex is DataException || ex is ArgumentException || ex is InvalidCastException)
+                {
+                    // A value the table refuses (a repeated key, a wrong type) keeps the editor open.
+                    XtraMessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    args.Cancel = true;
+                }
+                finally { _validating = false; }
+                if (args.Cancel)
+                {
+                    _refused = true;
+                    if (editor.IsHandleCreated) editor.BeginInvoke((MethodInvoker)(() => editor.Focus()));
+                    return false;
                 }
             }
             _editor = null;
+            _refused = false;
             editor.Leave -= EditorLeave;
             edit.Item.Detach(editor);
             GridControl?.Controls.Remove(editor);
