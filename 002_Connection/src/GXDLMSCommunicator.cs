@@ -209,15 +209,12 @@ namespace Connection
         }
 
         /// <summary>
-        /// Reads the profile rows stamped within [from, to]; reply.Value holds the rows as object[]
-        /// or null when there are none. The profile itself is left unchanged.
+        /// Reads the profile rows stamped within [from, to]; reply.Value holds the rows as object[],
+        /// empty when there are none. The profile itself is left unchanged.
         /// </summary>
         public bool TryReadProfileValues(GXDLMSProfileGeneric pg, GXDateTime from, GXDateTime to, GXReplyData reply, int tryCount)
         {
-            bool done = Try(tryCount, () => ReadDataBlock(client.ReadRowsByRange(pg, from, to), reply, 1));
-            if (done && reply.Value is object[] rows && rows.Length == 0)
-                reply.Value = null;
-            return done;
+            return Try(tryCount, () => ReadDataBlock(client.ReadRowsByRange(pg, from, to), reply, 1));
         }
 
         private static bool Try(int tryCount, Action action)

@@ -504,7 +504,7 @@ namespace Connection
 
                         object[] valuesInObjects = (object[])result.Value;
 
-                        // An empty range gives no rows and is skipped without error.
+                        // A reply without a value is skipped without error; an empty range empties the buffer.
                         if (valuesInObjects == null)
                             continue;
 
