@@ -635,6 +635,7 @@ namespace DevExpress.XtraEditors
         internal readonly RepositoryItemComboBox Item;
         private object _editValue;
         private bool _syncing;
+        private bool _byCode;
 
         public ComboBoxEdit() : this(null) { }
 
@@ -709,10 +710,23 @@ namespace DevExpress.XtraEditors
             Show(_editValue);
         }
 
+        /// <summary>Choosing by code works while ReadOnly; ReadOnly stops only the user.</summary>
+        public new object SelectedItem
+        {
+            get { return base.SelectedItem; }
+            set { _byCode = true; try { base.SelectedItem = value; } finally { _byCode = false; } }
+        }
+
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set { _byCode = true; try { base.SelectedIndex = value; } finally { _byCode = false; } }
+        }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             if (_syncing) return;
-            if (Item.ReadOnly || !SetEditValue(SelectedItem))
+            if (Item.ReadOnly && !_byCode || !SetEditValue(SelectedItem))
             {
                 Show(_editValue);
                 return;

@@ -29,6 +29,8 @@ namespace ConfigQuantum.Tests
         public ObbezoDlmsDevice Device => Form.Device;
         public List<string> Messages { get; } = new List<string>();
         public DialogResult Answer { get; set; } = DialogResult.OK;
+        /// <summary>Answers a modal form itself when it returns true (a choice form, a file dialog).</summary>
+        public Func<Form, bool> AnswerForm { get; set; }
 
         private ProgramSession(MeterProcess meter, AssociationType association, string password)
         {
@@ -90,11 +92,30 @@ namespace ConfigQuantum.Tests
         /// </summary>
         public void Click(string name)
         {
-            ToolStripItem button = Form.Controls.OfType<ToolStrip>().SelectMany(x => x.Items.Cast<ToolStripItem>())
-                .Single(x => x.Text == Localization.GetLocalizedString("MainForm_" + name));
+            ToolStripItem button = Button(name);
             Assert.True(button.Enabled, name + " is disabled");
             button.PerformClick();
             WaitIdle();
+        }
+
+        public ToolStripItem Button(string name) => Form.Controls.OfType<ToolStrip>().SelectMany(x => x.Items.Cast<ToolStripItem>())
+            .Single(x => x.Text == Localization.GetLocalizedString("MainForm_" + name));
+
+        /// <summary>
+        /// Disconnects, then connects the same window with another association and password;
+        /// false when the meter refuses them (the error box is answered and collected).
+        /// </summary>
+        public bool Reconnect(AssociationType association, string password)
+        {
+            Button("Disconnect").PerformClick();
+            Pump(() => Device.Status == DeviceState.Initialized, "the disconnect");
+            Form.Params.Dlms.Association = association;
+            Form.Params.Dlms.Password = password;
+            int messages = Messages.Count;
+            Button("Connect").PerformClick();
+            Pump(() => Device.Status == DeviceState.Connected && Pages.Any() || Device.Status == DeviceState.Initialized && Messages.Count > messages,
+                "the connection");
+            return Device.Status == DeviceState.Connected;
         }
 
         public void WaitIdle()
@@ -130,6 +151,8 @@ namespace ConfigQuantum.Tests
         {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
             {
+                if (AnswerForm?.Invoke(box) == true)
+                    continue;
                 Messages.Add(string.Join(" ", AllControls(box).Where(x => !(x is Button)).Select(x => x.Text)).Trim());
                 Button button = AllControls(box).OfType<Button>().FirstOrDefault(x => x.DialogResult == Answer);
                 if (button != null)
