@@ -98,6 +98,9 @@ namespace DevExpress.XtraScheduler
     {
         private DateTime _start = DateTime.MinValue, _end = DateTime.MaxValue;
 
+        /// <summary>Raised when Start or End changes; a navigator showing the interval redraws.</summary>
+        internal event Action Changed;
+
         /// <summary>Start later than End moves End to it.</summary>
         public DateTime Start
         {
@@ -106,6 +109,7 @@ namespace DevExpress.XtraScheduler
             {
                 _start = value;
                 if (_end < _start) _end = _start;
+                Changed?.Invoke();
             }
         }
 
@@ -117,6 +121,7 @@ namespace DevExpress.XtraScheduler
             {
                 _end = value;
                 if (_start > _end) _start = _end;
+                Changed?.Invoke();
             }
         }
 
@@ -157,7 +162,18 @@ namespace DevExpress.XtraScheduler
             BackColor = SystemColors.Window;
         }
 
-        public SchedulerControl SchedulerControl { get; set; }
+        private SchedulerControl _schedulerControl;
+
+        public SchedulerControl SchedulerControl
+        {
+            get { return _schedulerControl; }
+            set
+            {
+                if (_schedulerControl != null) _schedulerControl.LimitInterval.Changed -= Invalidate;
+                _schedulerControl = value;
+                if (value != null) value.LimitInterval.Changed += Invalidate;
+            }
+        }
         public BorderStyles BorderStyle { get; set; }
         public DateTime? HotDate { get; set; }
         public bool Multiselect { get; set; }

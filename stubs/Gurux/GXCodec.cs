@@ -136,20 +136,26 @@ namespace Gurux.DLMS
                     WriteLength(buff, bytes.Length);
                     buff.AddRange(bytes);
                     break;
+                // Dates and times carry the length byte of the octet string they are on a meter's line,
+                // so that encoded sizes are those of the line (date-time 12, date 5, time 4 bytes).
                 case DataType.DateTime:
                     GXDateTime dt = (GXDateTime)value;
+                    buff.Add(12);
                     WriteNumber(buff, (ulong)dt.Value.DateTime.Ticks, 8);
                     WriteNumber(buff, (ushort)(short)dt.Value.Offset.TotalMinutes, 2);
                     WriteNumber(buff, (ushort)dt.Skip, 2);
                     break;
                 case DataType.Date:
                     DateTime d = ((GXDateTime)value).Value.DateTime;
+                    buff.Add(5);
                     WriteNumber(buff, (ulong)d.Year, 2);
                     buff.Add((byte)d.Month);
                     buff.Add((byte)d.Day);
+                    buff.Add((byte)(d.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)d.DayOfWeek));
                     break;
                 case DataType.Time:
                     DateTime t = ((GXDateTime)value).Value.DateTime;
+                    buff.Add(4);
                     buff.Add((byte)t.Hour);
                     buff.Add((byte)t.Minute);
                     buff.Add((byte)t.Second);
@@ -191,17 +197,21 @@ namespace Gurux.DLMS
                     pos += length;
                     return type == DataType.String ? (object)Encoding.UTF8.GetString(bytes) : bytes;
                 case DataType.DateTime:
+                    pos++;
                     long ticks = (long)ReadNumber(buff, ref pos, 8);
                     short offset = (short)ReadNumber(buff, ref pos, 2);
                     DateTimeSkips skip = (DateTimeSkips)ReadNumber(buff, ref pos, 2);
                     return new GXDateTime(new DateTimeOffset(ticks, TimeSpan.FromMinutes(offset))) { Skip = skip };
                 case DataType.Date:
+                    pos++;
                     int year = (int)ReadNumber(buff, ref pos, 2);
                     int month = buff[pos++];
-                    return new GXDate(new DateTime(year, month, buff[pos++]));
+                    int day = buff[pos++];
+                    pos++;
+                    return new GXDate(new DateTime(year, month, day));
                 case DataType.Time:
-                    GXTime time = new GXTime(buff[pos], buff[pos + 1], buff[pos + 2], buff[pos + 3] * 10);
-                    pos += 4;
+                    GXTime time = new GXTime(buff[pos + 1], buff[pos + 2], buff[pos + 3], buff[pos + 4] * 10);
+                    pos += 5;
                     return time;
                 default:
                     throw new ArgumentException("Unknown data type " + (byte)type + ".");

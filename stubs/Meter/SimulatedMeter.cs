@@ -230,31 +230,31 @@ namespace Meter
                     NumberOfRetries = 3,
                     RepetitionDelay = 60
                 });
-            // Tariffs.
-            GXDLMSDayProfile[] days =
-            {
-                new GXDLMSDayProfile(1, new[] { Action(0, 1), Action(7, 2), Action(23, 1) }),
-                new GXDLMSDayProfile(2, new[] { Action(0, 1) })
-            };
+            // Tariffs: a three-zone calendar in force (winter and summer weeks, weekends and holidays
+            // all day at night rate) and a four-zone one waiting for the next year.
+            int year = now.Year;
             Add(new GXDLMSActivityCalendar("0.0.13.0.0.255")
             {
-                CalendarNameActive = "ACTIVE",
-                SeasonProfileActive = new[] { new GXDLMSSeasonProfile("S1", new GXDateTime(new DateTime(2020, 1, 1)), "W1") },
-                WeekProfileTableActive = new[] { new GXDLMSWeekProfile("W1", 1, 1, 1, 1, 1, 2, 2) },
-                DayProfileTableActive = days,
-                CalendarNamePassive = "",
-                SeasonProfilePassive = new GXDLMSSeasonProfile[0],
-                WeekProfileTablePassive = new GXDLMSWeekProfile[0],
-                DayProfileTablePassive = new GXDLMSDayProfile[0],
-                Time = new GXDateTime(new DateTime(now.Year + 1, 1, 1))
+                CalendarNameActive = "3 zones",
+                SeasonProfileActive = new[] { Season("1", year, 1, "1"), Season("2", year, 4, "2"), Season("3", year, 10, "1") },
+                WeekProfileTableActive = new[] { new GXDLMSWeekProfile("1", 1, 1, 1, 1, 1, 2, 2), new GXDLMSWeekProfile("2", 4, 4, 4, 4, 4, 2, 2) },
+                DayProfileTableActive = new[]
+                {
+                    Day(1, 0, 2, 7, 1, 10, 3, 17, 1, 21, 3, 23, 2),
+                    Day(2, 0, 2, 7, 3, 23, 2),
+                    Day(3, 0, 2),
+                    Day(4, 0, 2, 7, 1, 11, 3, 18, 1, 22, 3, 23, 2)
+                },
+                CalendarNamePassive = "4 zones",
+                SeasonProfilePassive = new[] { Season("1", year + 1, 1, "1") },
+                WeekProfileTablePassive = new[] { new GXDLMSWeekProfile("1", 1, 1, 1, 1, 1, 2, 2) },
+                DayProfileTablePassive = new[] { Day(1, 0, 2, 7, 1, 10, 3, 17, 1, 21, 3, 23, 2), Day(2, 0, 4, 8, 3, 22, 4), Day(3, 0, 4) },
+                Time = new GXDateTime(new DateTime(year + 1, 1, 1))
             });
+            int[][] holidays = { new[] { 1, 1 }, new[] { 1, 7 }, new[] { 2, 23 }, new[] { 3, 8 }, new[] { 5, 1 }, new[] { 5, 9 }, new[] { 6, 12 }, new[] { 11, 4 } };
             Add(new GXDLMSSpecialDaysTable("0.0.11.0.0.255")
             {
-                Entries = new[]
-                {
-                    new GXDLMSSpecialDay { Index = 0, Date = new GXDate(new DateTime(now.Year, 1, 1)), DayId = 2 },
-                    new GXDLMSSpecialDay { Index = 1, Date = new GXDate(new DateTime(now.Year, 5, 9)), DayId = 2 }
-                }
+                Entries = holidays.Select((x, i) => new GXDLMSSpecialDay { Index = (ushort)i, Date = new GXDate(new DateTime(year, x[0], x[1])), DayId = 3 }).ToArray()
             });
             Add(new GXDLMSAssociationLogicalName("0.0.40.0.1.255"));
             Add(new GXDLMSAssociationLogicalName("0.0.40.0.2.255"));
@@ -266,7 +266,12 @@ namespace Meter
             BuildEventLogs(now);
         }
 
-        private static GXDLMSDayProfileAction Action(int hour, ushort tariff) => new GXDLMSDayProfileAction(new GXTime(hour, 0, 0, 0), "0.0.10.0.100.255", tariff);
+        /// <summary>A day profile from pairs of switch hour and tariff.</summary>
+        private static GXDLMSDayProfile Day(int id, params int[] switches) => new GXDLMSDayProfile(id, Enumerable.Range(0, switches.Length / 2)
+            .Select(i => new GXDLMSDayProfileAction(new GXTime(switches[2 * i], 0, 0, 0), "0.0.10.0.100.255", (ushort)switches[2 * i + 1])).ToArray());
+
+        private static GXDLMSSeasonProfile Season(string name, int year, int month, string week) =>
+            new GXDLMSSeasonProfile(name, new GXDateTime(new DateTime(year, month, 1)), week);
 
         private void BuildProfiles(DateTime now)
         {
