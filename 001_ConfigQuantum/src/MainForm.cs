@@ -163,7 +163,7 @@ namespace ConfigQuantum
         /// </summary>
         private void Stop()
         {
-            _busyView = null;
+            SetBusy(null);
             _device.StopReadWrite();
             _device.UpdateStatus(DeviceState.Connected);
         }
@@ -180,7 +180,10 @@ namespace ConfigQuantum
                     MainView view = _busyView;
                     _busyView = null;
                     if (view != null && !view.IsDisposed)
+                    {
                         view.RefreshData();
+                        view.Enabled = true;
+                    }
                     // A page may take the meter out of factory mode, which changes the tree.
                     if (_treeFactoryMode != _device.FactoryMode)
                         BuildTree();
@@ -217,7 +220,7 @@ namespace ConfigQuantum
             {
                 if (sender != _device)
                     return;
-                _busyView = null;
+                SetBusy(null);
                 _progress.Visible = false;
                 XtraMessageBox.Show(description, L(Localization.RES_STR_ERROR), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 if (reconnect)
@@ -325,8 +328,21 @@ namespace ConfigQuantum
             }
             if (objects == null || objects.Count == 0)
                 return;
-            _busyView = view;
+            SetBusy(view);
             _device.ReadObjects(objects);
+        }
+
+        /// <summary>
+        /// The page is disabled while its read or write runs; enabled again, it redraws what it
+        /// draws (its vector diagrams clear when disabled).
+        /// </summary>
+        private void SetBusy(MainView view)
+        {
+            if (_busyView != null && !_busyView.IsDisposed)
+                _busyView.Enabled = true;
+            _busyView = view;
+            if (view != null)
+                view.Enabled = false;
         }
 
         private void WritePage(MainView view)
@@ -347,7 +363,7 @@ namespace ConfigQuantum
         {
             if (objects == null || objects.Count == 0 || _device?.Status != DeviceState.Connected)
                 return;
-            _busyView = view;
+            SetBusy(view);
             _device.WriteObjects(objects);
         }
 

@@ -22,6 +22,7 @@ namespace Meter
         public int Physical = 1;
         public int Logical = 1;
         public bool FactoryMode;
+        public int ClockOffset;
 
         public static Options Parse(string[] args)
         {
@@ -47,6 +48,7 @@ namespace Meter
                     case "--high-password": options.HighPassword = value; break;
                     case "--physical": options.Physical = int.Parse(value, CultureInfo.InvariantCulture); break;
                     case "--logical": options.Logical = int.Parse(value, CultureInfo.InvariantCulture); break;
+                    case "--clock-offset": options.ClockOffset = int.Parse(value, CultureInfo.InvariantCulture); break;
                     default: throw new ArgumentException("Unknown option " + name + ".");
                 }
             }
@@ -57,7 +59,7 @@ namespace Meter
     internal static class Program
     {
         private const string Usage = "Meter.exe [--port 4059] [--serial /dev/pts/N] [--serial-number 0131234567890] [--firmware x5.101] " +
-            "[--low-password 12345678] [--high-password 1234567812345678] [--physical 1] [--logical 1] [--factory-mode]";
+            "[--low-password 12345678] [--high-password 1234567812345678] [--physical 1] [--logical 1] [--factory-mode] [--clock-offset 0]";
 
         private static int Main(string[] args)
         {

@@ -32,6 +32,8 @@ namespace Meter
             _options = options;
             _lowPassword = options.LowPassword;
             _highPassword = options.HighPassword;
+            // The meter clock runs this many seconds ahead of the computer's (behind if negative).
+            _clockOffset = TimeSpan.FromSeconds(options.ClockOffset);
             string model = options.SerialNumber.Length >= 4 ? options.SerialNumber.Substring(2, 2) : "";
             PolyPhase = new[] { "31", "32", "33", "34", "35", "36", "61", "62", "63", "64" }.Contains(model);
             int dot = options.Firmware.LastIndexOf('.');
@@ -190,7 +192,10 @@ namespace Meter
                     Register(ln, 25u, -2, 56);
                 instant.AddRange(new[] { "1.0.32.7.0.255", "1.0.52.7.0.255", "1.0.72.7.0.255", "1.0.31.7.0.255", "1.0.51.7.0.255", "1.0.71.7.0.255",
                     "1.0.12.7.1.255", "1.0.12.7.2.255", "1.0.12.7.3.255" });
-                instant.Remove("1.0.91.7.0.255");
+                // Three-phase meters capture the phase powers; the program reads the sums and the current apart.
+                foreach (int c in new[] { 21, 41, 61, 23, 43, 63, 29, 49, 69, 33, 53, 73 })
+                    instant.Add($"1.0.{c}.7.0.255");
+                instant.RemoveAll(x => new[] { "1.0.91.7.0.255", "1.0.1.7.0.255", "1.0.3.7.0.255", "1.0.9.7.0.255", "1.0.13.7.0.255", "1.0.11.7.0.255" }.Contains(x));
             }
             Profile("1.0.94.7.0.255", instant.ToArray());
             foreach (string ln in EnergyNames(8))
