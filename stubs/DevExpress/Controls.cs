@@ -155,9 +155,11 @@ namespace DevExpress.XtraEditors
                     Controls.Add(new PictureBox { Image = iconImage.ToBitmap(), Location = new Point(12, 12), Size = new Size(32, 32) });
                     left = 56;
                 }
-                var label = new Label { Text = text ?? "", AutoSize = true, MaximumSize = new Size(420, 0), Location = new Point(left, 14) };
+                // Long texts wrap at 420 pixels (Mono's Label does not wrap to a MaximumSize).
+                var label = new Label { Text = text ?? "", AutoSize = false, Location = new Point(left, 14) };
+                var textSize = TextRenderer.MeasureText(label.Text, label.Font, new Size(420, 0), TextFormatFlags.WordBreak);
+                label.Size = textSize;
                 Controls.Add(label);
-                var textSize = label.GetPreferredSize(new Size(420, 0));
 
                 var results = ResultsOf(buttons);
                 const int bw = 88, bh = 26, gap = 8;
