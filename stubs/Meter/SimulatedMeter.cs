@@ -486,7 +486,10 @@ namespace Meter
                     control.OutputState = connect;
                     return 0;
                 case GXDLMSProfileGeneric pg when method == 1:
-                    pg.Buffer.Clear();
+                    // Before firmware 901 a pre-V5 meter clears all its event logs through the first one.
+                    bool allLogs = !IsV5 && Minor < 901 && pg.LogicalName == "0.0.99.98.0.255";
+                    foreach (GXDLMSProfileGeneric cleared in allLogs ? _items.OfType<GXDLMSProfileGeneric>().Where(x => x.LogicalName.StartsWith("0.0.99.98.")) : new[] { pg })
+                        cleared.Buffer.Clear();
                     if (pg.LogicalName == LoadProfileLN)
                         _lastLoadRow = Now;
                     return 0;

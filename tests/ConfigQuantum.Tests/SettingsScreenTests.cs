@@ -271,8 +271,8 @@ namespace ConfigQuantum.Tests
         #region Resets
 
         [Theory]
-        // Before firmware 901 one button clears the event logs (0.0.99.98.0.255); later each log
-        // has its own.
+        // Before firmware 901 one button clears all event logs (through 0.0.99.98.0.255); later
+        // each log has its own.
         [InlineData("x5.101", "ResetsView_SelfDiagnosisEventLog", "0.0.99.98.7.255", 12)]
         [InlineData("x4.501", "ResetsView_AllEventLogs", "0.0.99.98.0.255", 1)]
         public void EachResetAsksFirstThenEmptiesTheProfileOrLog(string firmware, string log, string logName, int logButtons)
@@ -296,7 +296,8 @@ namespace ConfigQuantum.Tests
                 Assert.Equal(new[] { "ResetsView_LoadProfileQuestion", "ResetsView_LoadProfileQuestion", log + "Question" }.Select(L), session.Messages);
                 Assert.Empty(Buffer(session, "1.0.99.1.0.255"));
                 Assert.Empty(Buffer(session, logName));
-                Assert.NotEmpty(Buffer(session, "0.0.99.98.1.255"));
+                // The one button of older firmware clears every log.
+                Assert.Equal(logButtons > 1, Buffer(session, "0.0.99.98.1.255").Any());
             }
         }
 
