@@ -190,6 +190,7 @@ namespace ConfigQuantum
                 }
                 else if (state == DeviceState.Initialized)
                 {
+                    _progress.Visible = false;
                     CloseTabs(page => true);
                     _tree.Nodes.Clear();
                     _treeFactoryMode = null;
@@ -222,6 +223,8 @@ namespace ConfigQuantum
                     return;
                 SetBusy(null);
                 _progress.Visible = false;
+                // One box per failure: the keep-alive waits until the box is answered (a reconnect starts it again).
+                _device.KeepAliveStop();
                 XtraMessageBox.Show(description, L(Localization.RES_STR_ERROR), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 if (reconnect)
                     _device.ReconnectConnection();
@@ -397,6 +400,9 @@ namespace ConfigQuantum
         {
             foreach (XtraTabPage tabPage in _tabs.TabPages.Cast<XtraTabPage>().Where(which).ToList())
             {
+                // A click on the page's tree entry opens it again only when the entry is not selected.
+                if (_tree.SelectedNode?.Tag == tabPage.Tag)
+                    _tree.SelectedNode = null;
                 _tabs.TabPages.Remove(tabPage);
                 tabPage.Dispose();
             }

@@ -238,6 +238,27 @@ namespace DevExpress.XtraTab
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        protected override Control.ControlCollection CreateControlsInstance() => new PageCollection(this);
+
+        /// <summary>
+        /// Mono's tab control leaves the page that takes a removed selected page's place hidden,
+        /// and fails when the removed page holds the focus; so the page that is to be shown is
+        /// selected first (none when it was the only one), which also takes the focus off it.
+        /// </summary>
+        private class PageCollection : ControlCollection
+        {
+            public PageCollection(TabControl owner) : base(owner) { }
+
+            public override void Remove(Control value)
+            {
+                TabControl owner = (TabControl)Owner;
+                int index = owner.SelectedIndex;
+                if (index >= 0 && value == owner.SelectedTab)
+                    owner.SelectedIndex = index < Count - 1 ? index + 1 : index - 1;
+                base.Remove(value);
+            }
+        }
     }
 }
 

@@ -1,9 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ConfigQuantum.Models;
 using Connection;
 using Connection.Enums;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using Xunit;
 
 namespace ConfigQuantum.Tests
@@ -50,6 +53,71 @@ namespace ConfigQuantum.Tests
                 ProgramSession.Pump(() => session.Device.Status == DeviceState.Connected
                     && ProgramSession.AllControls(view).Any(x => x.Text == "0112345678901"), "the serial number read from the meter");
                 Assert.Empty(session.Messages);
+            }
+        }
+
+        [Fact]
+        public void ClosingPagesKeepsTheWindowAndTheirTreeEntriesOpenThemAgain()
+        {
+            using (ProgramSession session = ProgramSession.Start(AssociationType.Read, "--serial-number", "0112345678901", "--firmware", "x4.501"))
+            {
+                XtraTabControl tabs = session.Form.Controls.OfType<XtraTabControl>().Single();
+                TreeView tree = session.Form.Controls.OfType<TreeView>().Single();
+                TreeNode[] nodes = tree.Nodes.Cast<TreeNode>().SelectMany(x => x.Nodes.Cast<TreeNode>()).Take(3).ToArray();
+                foreach (TreeNode node in nodes)
+                {
+                    tree.SelectedNode = node;
+                    session.WaitIdle();
+                }
+                // Closing a tab that is not the last shows the page that takes its place.
+                tabs.SelectedIndex = 1;
+                session.WaitIdle();
+                tabs.ContextMenuStrip.Items[0].PerformClick();
+                session.WaitIdle();
+                Assert.Equal(2, tabs.TabPages.Count);
+                Assert.True(tabs.SelectedTab.Controls[0].Visible && tabs.SelectedTab.Visible);
+
+                // The right-most tab closed, its tree entry opens the page again.
+                tree.SelectedNode = nodes[2];
+                session.WaitIdle();
+                tabs.ContextMenuStrip.Items[0].PerformClick();
+                session.WaitIdle();
+                tree.SelectedNode = nodes[2];
+                session.WaitIdle();
+                Assert.Equal(nodes[2].Tag, tabs.SelectedTab.Tag);
+
+                // Disconnect with a control of the open page focused.
+                tabs.SelectedIndex = 0;
+                Assert.True(ProgramSession.AllControls(tabs.SelectedTab).OfType<CheckEdit>().First().Focus());
+                session.Button("Disconnect").PerformClick();
+                ProgramSession.Pump(() => session.Device.Status == DeviceState.Initialized && tabs.TabPages.Count == 0, "the disconnect");
+                for (int i = 0; i < 20; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.False(session.Form.IsDisposed);
+                Assert.Empty(session.Messages);
+            }
+        }
+        [Fact]
+        public void AFailingKeepAliveReportsOnceWhileItsErrorIsShown()
+        {
+            using (ProgramSession session = ProgramSession.Start(AssociationType.Read, "--serial-number", "0112345678901", "--firmware", "x4.501"))
+            {
+                // A keep-alive every half second that gives up after a second.
+                session.Device.InactivityTimeout = 1;
+                session.Device.WaitTime = 1;
+                session.Device.InitializeConnection();
+                int reports = 0;
+                session.Device.OnException += (sender, description, reconnect) => reports++;
+                // The error box stays open for four seconds (several keep-alive periods).
+                DateTime? shown = null;
+                session.AnswerForm = box => (shown = shown ?? DateTime.Now) > DateTime.Now.AddSeconds(-4);
+                session.Meter.Pause();
+
+                ProgramSession.Pump(() => shown != null && session.Device.Status == DeviceState.Initialized, "the disconnect after the error");
+                Assert.Equal(1, reports);
             }
         }
     }
