@@ -436,6 +436,28 @@ namespace ConfigQuantum.Tests
         }
 
         [Fact]
+        public void SerialLink_ConnectedAgainAfterDisconnect_Connects()
+        {
+            using (PtyPair pty = new PtyPair())
+            using (MeterProcess meter = MeterProcess.StartSerial(pty.First))
+            {
+                // As the main window does, each connection gets a new port object.
+                using (Session session = new Session(new GXSerial { PortName = pty.Second }))
+                {
+                    session.Connect();
+                    session.Device.Disconnect();
+                    Assert.True(Session.WaitFor(() => session.Device.Status == DeviceState.Initialized));
+                }
+                using (Session session = new Session(new GXSerial { PortName = pty.Second }))
+                {
+                    session.Connect();
+
+                    Assert.Equal(V5Serial, session.Device.SerialNumber);
+                }
+            }
+        }
+
+        [Fact]
         public void ModemLink_DialsAndWaitsForConnect()
         {
             using (PtyPair pty = new PtyPair())

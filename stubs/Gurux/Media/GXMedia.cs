@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.IO.Ports;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace Gurux.Common
@@ -102,12 +103,22 @@ namespace Gurux.Serial
 
         public bool IsOpen => _stream != null;
 
+        private struct PollFd
+        {
+            public int Fd;
+            public short Events;
+            public short Revents;
+        }
+
+        [DllImport("libc")]
+        private static extern int poll(ref PollFd fd, uint count, int timeout);
+
         public void Open()
         {
             Close();
             try
             {
-                SerialPort port = new SerialPort(PortName, BaudRate, Parity, DataBits, StopBits) { DtrEnable = DtrEnable, RtsEnable = RtsEnable };
+                SerialPort port = new SerialPort(PortName, BaudRate, Parity, DataBits, StopBits) { DtrEnable = DtrEnable, RtsEnable = RtsEnable, ReadTimeout = 100 };
                 port.Open();
                 _port = port;
                 _stream = port.BaseStream;
@@ -118,7 +129,10 @@ namespace Gurux.Serial
                 _stream = new FileStream(PortName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             }
             // A reader thread queues what arrives, so Receive can wait with a timeout on any stream.
+            // On Linux closing the device does not end a read blocked on it, which would then take the
+            // next connection's first answer; so the reader waits in short steps and stops once closed.
             Stream stream = _stream;
+            PollFd pollFd = new PollFd { Fd = (stream as FileStream)?.SafeFileHandle.DangerousGetHandle().ToInt32() ?? -1, Events = 1 };
             BlockingCollection<byte[]> received = _received = new BlockingCollection<byte[]>();
             new Thread(() =>
             {
@@ -126,8 +140,21 @@ namespace Gurux.Serial
                 try
                 {
                     int count;
-                    while ((count = stream.Read(buff, 0, buff.Length)) > 0)
-                        received.Add(buff.Take(count).ToArray());
+                    while (_stream == stream)
+                    {
+                        try
+                        {
+                            if (pollFd.Fd >= 0 && poll(ref pollFd, 1, 100) == 0)
+                                continue;
+                            if ((count = stream.Read(buff, 0, buff.Length)) <= 0)
+                                break;
+                            received.Add(buff.Take(count).ToArray());
+                        }
+                        catch (TimeoutException)
+                        {
+                            // Nothing within the port's read timeout.
+                        }
+                    }
                 }
                 catch (Exception)
                 {
