@@ -45,8 +45,21 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>
+        /// The label lies below the controls added beside it, so a text longer than its place runs
+        /// under the editor or button next to it instead of over it (OnPaint cuts it there).
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null) Parent.ControlAdded += (s, a) => SendToBack();
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
+            foreach (Control sibling in Parent.Controls)
+                if (sibling != this && sibling.Visible && sibling.Left > Left && sibling.Bounds.IntersectsWith(Bounds))
+                    e.Graphics.SetClip(new Rectangle(0, 0, sibling.Left - Left, Height), System.Drawing.Drawing2D.CombineMode.Intersect);
             if (Appearance.TextOptions.HAlignment == HorzAlignment.Default)
             {
                 base.OnPaint(e);

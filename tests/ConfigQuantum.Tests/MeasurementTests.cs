@@ -217,6 +217,20 @@ namespace ConfigQuantum.Tests
             }
         }
 
+        [Theory]
+        [InlineData(Poly501, typeof(ControlElectricityParametersView))]
+        [InlineData(PolyV5, typeof(ControlElectricityParametersView_v5))]
+        public void NetworkLimitsAndResetsLeaveEveryEditorAndButtonUncovered(string meter, Type page)
+        {
+            using (ProgramSession session = Start(meter))
+            {
+                // The labels' long texts (set by the pages) must not lie over the editor or button beside them.
+                IEnumerable<Control> controls = ProgramSession.AllControls(Open(session, page)).Concat(ProgramSession.AllControls(session.Open<ResetsView>()))
+                    .Where(x => x is TextEdit || x is SpinEdit || x is CheckEdit || x is SimpleButton);
+                Assert.All(controls, x => Assert.Same(x, x.Parent.GetChildAtPoint(new Point(x.Left + x.Width / 2, x.Top + x.Height / 2))));
+            }
+        }
+
         #endregion
 
         #region Profiles and diagnostics
