@@ -108,6 +108,7 @@ namespace ConfigQuantum.Controls
                 // disappears; on enable, it is fully redrawn.
                 var g = Graphics.FromImage(this.Bmp);
                 g.Clear(this.BackColor);
+                g.Dispose();
                 this.peVector.Refresh();
             }
             else
@@ -158,10 +159,15 @@ namespace ConfigQuantum.Controls
             {
                 // A missing phase angle draws as 0 through GetValueOrDefault; the vector length
                 // equals the circle radius.
-                var vectorI = new Line(centerX, centerY, 0, 0, Iv.AnglePhaseCommon.GetValueOrDefault(),
-                    radius, new Pen(Brushes.Red) { Width = 2, CustomEndCap = new CustomLineCap(null, CapPath) }, "I");
-                vectorI.Draw(g);
+                using (var cap = new CustomLineCap(null, CapPath))
+                using (var pen = new Pen(Brushes.Red) { Width = 2, CustomEndCap = cap })
+                {
+                    var vectorI = new Line(centerX, centerY, 0, 0, Iv.AnglePhaseCommon.GetValueOrDefault(),
+                        radius, pen, "I");
+                    vectorI.Draw(g);
+                }
             }
+            g.Dispose();
             // Refresh repaints at once so peVector_Paint shows the updated bitmap.
             this.peVector.Refresh();
         }   
