@@ -403,6 +403,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowCount { get { return Data?.Count ?? 0; } }
 
+        /// <summary>Place of a row among the rows shown, or -1; the stand-in neither groups nor filters, so it is the handle itself.</summary>
+        public int GetVisibleIndex(int rowHandle) { return rowHandle >= 0 && rowHandle < RowCount ? rowHandle : -1; }
+
         public int FocusedRowHandle
         {
             get { return _focusedRowHandle; }

@@ -56,7 +56,7 @@ namespace ConfigQuantum.Controls
             foreach (var ri in sgvi.RowsInfo)
             {
                 //Определяем, является ли ряд последним
-                var isLastRow = ri.RowHandle == (sgvi.RowsInfo.Count - 1);
+                var isLastRow = sgView.GetVisibleIndex(ri.RowHandle) == (sgView.RowCount - 1);
 
                 //Если НЕ разрешена отрисовка вертикальной линии
                 //отрисовываем линию - от верха до низа ряда
@@ -71,7 +71,7 @@ namespace ConfigQuantum.Controls
                 }
 
                 //Если последний ряд И НЕ разрешена отрисовка горизонтальной линии
-                if (!this.DrawLastHorizontalLine & isLastRow)
+                if (!this.DrawLastHorizontalLine & isLastRow && ri is DevExpress.XtraGrid.Views.Grid.ViewInfo.GridDataRowInfo)
                 //Рисуем горизонтальную линию от левого до правого края ряда.
                 foreach (var ci in ((DevExpress.XtraGrid.Views.Grid.ViewInfo.GridDataRowInfo)ri).Cells)
                 {
