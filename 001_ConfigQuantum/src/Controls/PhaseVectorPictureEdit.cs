@@ -68,9 +68,12 @@ namespace ConfigQuantum.Controls
                     var i3 = Math.Abs(Iv.CurrentL3 ?? 0);
                     var max = Math.Max(i1, Math.Max(i2, i3));
 
-                    sideSideL1 *= i1/max;
-                    sideSideL2 *= i2/max;
-                    sideSideL3 *= i3/max;
+                    if (max > 0)
+                    {
+                        sideSideL1 *= i1/max;
+                        sideSideL2 *= i2/max;
+                        sideSideL3 *= i3/max;
+                    }
                 }
 
                 // Angles are subtracted because they are given clockwise while the drawing system
