@@ -115,6 +115,10 @@ namespace ConfigQuantum.Controls
         /// </summary>
         private decimal GetParameterValue()
         {
+            if (seValue.Properties.MinValue == 0 && seValue.Properties.MaxValue == 0)
+            {
+                return seValue.Value;
+            }
             if (seValue.Value < seValue.Properties.MinValue)
             {
                 return seValue.Properties.MinValue;
