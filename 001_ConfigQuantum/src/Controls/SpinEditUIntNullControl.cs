@@ -138,9 +138,9 @@ namespace ConfigQuantum.Controls
         /// <returns>True - значение было изменено, иначе False.</returns>
         public bool IsNeedToUpdateValue(out uint? newValue)
         {
-            // The clamped decimal is converted to uint, so the out value here is never null even
-            // when the baseline is null; a null baseline therefore always reports a change.
-            newValue = Convert.ToUInt32(GetParameterValue());
+            // The clamped decimal is converted to uint; an empty editor yields null, matching
+            // a null baseline.
+            newValue = seValue.EditValue == null ? (uint?)null : Convert.ToUInt32(GetParameterValue());
             // Lifted comparison: null against any number counts as different, and two equal
             // numbers are unchanged.
             return _startValue != newValue;
