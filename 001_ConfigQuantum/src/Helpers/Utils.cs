@@ -144,7 +144,7 @@ namespace ConfigQuantum.Helpers
 
                     writer.WriteElementString("DayId", ((int)currentDay[0]).ToString());
                     // Color.Name gives a named colour such as "Red", or for an unnamed colour its
-                    // ARGB in hex, which the import reads back with Color.FromName.
+                    // ARGB in hex, which the import reads back by name or as hex ARGB.
                     writer.WriteElementString("DayColor", ((Color)currentDay[1]).Name);
 
                     writer.WriteStartElement("Tariffs");
@@ -252,7 +252,10 @@ namespace ConfigQuantum.Helpers
             foreach (var dayElement in dayElements)
             {
                 int dayId = int.Parse(dayElement.Element("DayId").Value);
-                Color dayColor = Color.FromName(dayElement.Element("DayColor").Value);
+                string dayColorName = dayElement.Element("DayColor").Value;
+                Color dayColor = Color.FromName(dayColorName);
+                if (!dayColor.IsKnownColor && int.TryParse(dayColorName, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out t))
+                    dayColor = Color.FromArgb(t);
 
                 DataTable tempDailyTariffTable = CreateTableDailyTariff(column1ForDict, column2ForDict);
                 var tariffElements = dayElement.Descendants("Tariff");
