@@ -25,8 +25,8 @@ namespace ConfigQuantum.Localizations
         {
             switch (id)
             {
-                case DockManagerStringId.MenuDock: return Localization.GetLocalizedString(RES_STR_FLOAT);
-                case DockManagerStringId.MenuFloat: return Localization.GetLocalizedString(RES_STR_DOCK);
+                case DockManagerStringId.MenuDock: return Localization.GetLocalizedString(RES_STR_DOCK);
+                case DockManagerStringId.MenuFloat: return Localization.GetLocalizedString(RES_STR_FLOAT);
                 case DockManagerStringId.MenuAutoHide: return Localization.GetLocalizedString(RES_STR_AUTO_HIDE);
                 case DockManagerStringId.MenuClose: return Localization.GetLocalizedString(Localization.RES_STR_CLOSE);
                 case DockManagerStringId.MenuMaximize: return Localization.GetLocalizedString(RES_STR_FULL_SCREEN);
