@@ -346,15 +346,15 @@ namespace ConfigQuantum.Views
             {
                 if (info.Column.FieldName == Cyclical.FieldName)
                 {
-                    // The header click toggles all rows of that column. The flag starts false, so
-                    // the first click ticks every row.
+                    // The header click toggles every permitted row of that column. The flag starts
+                    // false, so the first click ticks every permitted row.
                     _selectAllCyclical = !_selectAllCyclical;
-                    foreach (DataRow row in _dt.Rows) row[Cyclical.FieldName] = _selectAllCyclical;
+                    foreach (DataRow row in _dt.Rows) if ((bool)row[CYCLICAL_USE_FIELD_NAME]) row[Cyclical.FieldName] = _selectAllCyclical;
                 }
                 else if (info.Column.FieldName == Users.FieldName)
                 {
                     _selectAllUsers = !_selectAllUsers;
-                    foreach (DataRow row in _dt.Rows) row[Users.FieldName] = _selectAllUsers;
+                    foreach (DataRow row in _dt.Rows) if ((bool)row[USERS_USE_FIELD_NAME]) row[Users.FieldName] = _selectAllUsers;
                 }
             }
         }
