@@ -250,9 +250,9 @@ namespace ConfigQuantum.Views
 			}
 
 		    // Both sides are sorted before comparing, so a different order alone does not count as
-		    // a change. Meter objects that have no row in the table are missing from the new list,
-		    // so they alone make the lists differ, and the write below leaves them out.
-		    if (!_pushSetupPort1.PushObjectList.Select(x => x.Key.LogicalName).OrderBy(x => x)
+		    // a change. Meter objects that have no row in the table are left out of the comparison,
+		    // and the write below keeps them as they were read.
+		    if (!_pushSetupPort1.PushObjectList.Select(x => x.Key.LogicalName).Where(x => _dt.Rows.Find(x) != null).OrderBy(x => x)
 		        .SequenceEqual(newPushObjectsList1.OrderBy(x => x)))
 			{
 				// Remove old values and create new from _dt datatable
@@ -265,11 +265,11 @@ namespace ConfigQuantum.Views
 								// index 0.
 								var data = new GXDLMSData { LogicalName = x };
 								return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(data, new GXDLMSCaptureObject(2, 0));
-							}).ToList();
+							}).Concat(_pushSetupPort1.PushObjectList.Where(x => _dt.Rows.Find(x.Key.LogicalName) == null)).ToList();
 				objectsForWrite.Add(new GxDlmsObjectWrite(_pushSetupPort1, 2, (int) MeterAccessLevel.Advanced));
 			}
 
-			if (!_pushSetupPort2.PushObjectList.Select(x => x.Key.LogicalName).OrderBy(x => x)
+			if (!_pushSetupPort2.PushObjectList.Select(x => x.Key.LogicalName).Where(x => _dt.Rows.Find(x) != null).OrderBy(x => x)
 				.SequenceEqual(newPushObjectsList2.OrderBy(x => x)))
 			{
 				// Remove old values and create new from _dt datatable
@@ -279,7 +279,7 @@ namespace ConfigQuantum.Views
 							{
 								var data = new GXDLMSData { LogicalName = x };
 								return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(data, new GXDLMSCaptureObject(2, 0));
-							}).ToList();
+							}).Concat(_pushSetupPort2.PushObjectList.Where(x => _dt.Rows.Find(x.Key.LogicalName) == null)).ToList();
 				objectsForWrite.Add(new GxDlmsObjectWrite(_pushSetupPort2, 2, (int) MeterAccessLevel.Advanced));
 			}
 
