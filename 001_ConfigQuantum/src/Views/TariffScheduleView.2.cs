@@ -335,8 +335,8 @@ namespace ConfigQuantum.Views
                     weeks.Add(new GXDLMSWeekProfile(weekname, (int)mo, (int)tu, (int)we, (int)th, (int)fr, (int)sa, (int)su));
                 }
                 List<GXDLMSSeasonProfile> seasons = new List<GXDLMSSeasonProfile>();
-                // Seasons are sent in the order of their names, not of their start dates.
-                foreach (DataRow row in _tablePassiveSeason.Select().OrderBy(x => x[PassiveSeasonName.FieldName]))
+                // Seasons are sent in the order of their start dates.
+                foreach (DataRow row in _tablePassiveSeason.Select().OrderBy(x => x[PassiveSeasonStart.FieldName]))
                 {
                     string seasonName = (string)row[PassiveSeasonName.FieldName];
                     DateTime startTime = (DateTime)row[PassiveSeasonStart.FieldName];
