@@ -92,6 +92,7 @@ namespace ConfigQuantum.Controls
                 vectorL3.Draw(graph);
             }
 
+            graph.Dispose();
             peVector.Refresh();
         }
 
