@@ -425,11 +425,11 @@ namespace ConfigQuantum.Views
 			}
 
 			// The comparison is order-insensitive, so a meter list that only differs in order is
-			// not rewritten. Duplicate names in the meter's list, or names the grid has no row
-			// for, never match; when that happens the list is rewritten from the checked rows only
-			// and those entries are dropped.
+			// not rewritten. Duplicate names in the meter's list never match. Names the grid has
+			// no row for are left out of the comparison, and the write below keeps them as read.
 			if (!_pushSetup485.PushObjectList
 				.Select(x => x.Key.LogicalName)
+				.Where(x => _dt.Rows.Find(x) != null)
 				.OrderBy(x => x)
 				.SequenceEqual(rs485List.OrderBy(x => x)))
 			{
@@ -441,12 +441,13 @@ namespace ConfigQuantum.Views
 					var dt = new GXDLMSData();
 					dt.LogicalName = x;
 					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(dt, new GXDLMSCaptureObject(2, 0));
-				}).ToList();
+				}).Concat(_pushSetup485.PushObjectList.Where(x => _dt.Rows.Find(x.Key.LogicalName) == null)).ToList();
 				items.Add(new GxDlmsObjectWrite(_pushSetup485, 2, 3));
 			}
 
 			if (!_pushSetupIr.PushObjectList
 				.Select(x => x.Key.LogicalName)
+				.Where(x => _dt.Rows.Find(x) != null)
 				.OrderBy(x => x)
 				.SequenceEqual(irList.OrderBy(x => x)))
 			{
@@ -455,12 +456,13 @@ namespace ConfigQuantum.Views
 					var dt = new GXDLMSData();
 					dt.LogicalName = x;
 					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(dt, new GXDLMSCaptureObject(2, 0));
-				}).ToList();
+				}).Concat(_pushSetupIr.PushObjectList.Where(x => _dt.Rows.Find(x.Key.LogicalName) == null)).ToList();
 				items.Add(new GxDlmsObjectWrite(_pushSetupIr, 2, 3));
 			}
 
 			if (!_pushSetupInterface1.PushObjectList
 				.Select(x => x.Key.LogicalName)
+				.Where(x => _dt.Rows.Find(x) != null)
 				.OrderBy(x => x)
 				.SequenceEqual(ifaceList1.OrderBy(x => x)))
 			{
@@ -469,12 +471,13 @@ namespace ConfigQuantum.Views
 					var dt = new GXDLMSData();
 					dt.LogicalName = x;
 					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(dt, new GXDLMSCaptureObject(2, 0));
-				}).ToList();
+				}).Concat(_pushSetupInterface1.PushObjectList.Where(x => _dt.Rows.Find(x.Key.LogicalName) == null)).ToList();
 				items.Add(new GxDlmsObjectWrite(_pushSetupInterface1, 2, 3));
 			}
 
 			if (!_pushSetupInterface2.PushObjectList
 				.Select(x => x.Key.LogicalName)
+				.Where(x => _dt.Rows.Find(x) != null)
 				.OrderBy(x => x)
 				.SequenceEqual(ifaceList2.OrderBy(x => x)))
 			{
@@ -483,7 +486,7 @@ namespace ConfigQuantum.Views
 					var dt = new GXDLMSData();
 					dt.LogicalName = x;
 					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(dt, new GXDLMSCaptureObject(2, 0));
-				}).ToList();
+				}).Concat(_pushSetupInterface2.PushObjectList.Where(x => _dt.Rows.Find(x.Key.LogicalName) == null)).ToList();
 				items.Add(new GxDlmsObjectWrite(_pushSetupInterface2, 2, 3));
 			}
 
