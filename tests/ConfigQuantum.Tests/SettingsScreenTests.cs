@@ -187,6 +187,24 @@ namespace ConfigQuantum.Tests
         }
 
         [Fact]
+        public void HeaderClickTicksOnlyTheRowsTheListMayHold()
+        {
+            // From firmware 901 two status rows may not be shown cyclically.
+            using (ProgramSession session = Start(AssociationType.Configurator, ThreePhase, "x4.901"))
+            {
+                DeviceIndicatorsView view = session.Open<DeviceIndicatorsView>();
+                DevExpress.XtraGrid.GridControl grid = Grid(view);
+                int column = grid.Columns.Cast<DataGridViewColumn>().Single(x => x.DataPropertyName == "Cyclical").Index;
+                System.Drawing.Rectangle header = grid.GetCellDisplayRectangle(column, -1, false);
+                Cursor.Position = grid.PointToScreen(new System.Drawing.Point(header.X + header.Width / 2, header.Y + header.Height / 2));
+                UserClick(grid);
+                Assert.Contains(Get<DataTable>(view, "_dt").Rows.Cast<DataRow>(), x => !(bool)x["CyclicalUse"]);
+                foreach (DataRow row in Get<DataTable>(view, "_dt").Rows)
+                    Assert.Equal((bool)row["CyclicalUse"], (bool)row["Cyclical"]);
+            }
+        }
+
+        [Fact]
         public void DisplayListOfMoreThan32EntriesIsRefused()
         {
             using (ProgramSession session = Start(AssociationType.Configurator, ThreePhase, "x5.101"))
@@ -214,6 +232,9 @@ namespace ConfigQuantum.Tests
         {
             using (ProgramSession session = Start(AssociationType.Configurator, ThreePhase, "x5.101"))
             {
+                // The meter also pushes an event this three-phase screen has no row for (L/N
+                // current unbalance, a single-phase event); the write keeps it.
+                PushAlso(session, "0.0.25.9.0.255", "0.1.96.11.33.255");
                 PushSetupView_v5 view = session.Open<PushSetupView_v5>();
                 PushSetupGroupControl port1 = Get<PushSetupGroupControl>(view, "settingsPort1");
                 Assert.Equal(3m, Get<SpinEdit>(port1, "seNumberOfRetries").Value);
@@ -231,6 +252,7 @@ namespace ConfigQuantum.Tests
                     Assert.False(Cell(view, "0.1.96.11.0.255", "Port1"));
                     Assert.True(Cell(view, "0.1.96.11.41.255", "Port2"));
                 }
+                Assert.Contains("0.1.96.11.33.255", Pushed(session, "0.0.25.9.0.255"));
                 Assert.Empty(session.Messages);
             }
         }
@@ -244,6 +266,9 @@ namespace ConfigQuantum.Tests
         {
             using (ProgramSession session = Start(AssociationType.Configurator, serialNumber, "x4.501"))
             {
+                // The infrared list, left as it is, also holds a three-phase event that these
+                // single-phase screens have no row for.
+                PushAlso(session, "0.1.25.9.0.255", "0.1.96.11.29.255");
                 PushSetupView view = session.Open<PushSetupView>();
                 string[] shown = interfaces.Split(',');
                 Assert.Equal(shown, Grid(view).Columns.Cast<DataGridViewColumn>().Where(x => x.Visible).Select(x => x.DataPropertyName).Skip(1));
@@ -262,6 +287,7 @@ namespace ConfigQuantum.Tests
                     Assert.True(Cell(view, "0.1.96.11.33.255", first));
                     Assert.Equal(25m, Get<SpinEdit>(Settings(view, first), "seStartInterval").Value);
                 }
+                Assert.Contains("0.1.96.11.29.255", Pushed(session, "0.1.25.9.0.255"));
                 Assert.Empty(session.Messages);
             }
         }
@@ -484,6 +510,31 @@ namespace ConfigQuantum.Tests
             session.Device.ReadObjects(new List<GxDlmsObjectRead> { new GxDlmsObjectRead(profile, new[] { 3, 2 }) });
             session.WaitIdle();
             return profile.Buffer;
+        }
+
+        /// <summary>
+        /// The events a push setup of the meter sends, read through the program's device.
+        /// </summary>
+        private static IEnumerable<string> Pushed(ProgramSession session, string pushSetup) =>
+            PushSetup(session, pushSetup).PushObjectList.Select(x => x.Key.LogicalName);
+
+        /// <summary>
+        /// Adds an event to what a push setup of the meter sends, through the program's device.
+        /// </summary>
+        private static void PushAlso(ProgramSession session, string pushSetup, string obis)
+        {
+            GXDLMSPushSetup meterList = PushSetup(session, pushSetup);
+            meterList.PushObjectList.Add(new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(new GXDLMSData { LogicalName = obis }, new GXDLMSCaptureObject(2, 0)));
+            session.Device.WriteObjects(new List<GxDlmsObjectWrite> { new GxDlmsObjectWrite(meterList, 2) });
+            session.WaitIdle();
+        }
+
+        private static GXDLMSPushSetup PushSetup(ProgramSession session, string logicalName)
+        {
+            GXDLMSPushSetup pushSetup = new GXDLMSPushSetup(logicalName);
+            session.Device.ReadObjects(new List<GxDlmsObjectRead> { new GxDlmsObjectRead(pushSetup, 2) });
+            session.WaitIdle();
+            return pushSetup;
         }
 
         /// <summary>
