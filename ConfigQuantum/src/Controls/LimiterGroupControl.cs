@@ -223,13 +223,13 @@ namespace ConfigQuantum.Controls
                 seLimitValue.SpinEdit.Properties.IsFloatValue = false;
 
             MaskProperties mask = seLimitValue.SpinEdit.Properties.Mask;
-            string editMaskDictionary;
+            string editMask;
             // Only the scalers listed in EditMasksDictionary are accepted, since the key is an
             // exact double match; any other scaler throws before IsInit is set.
-            if (!EditMasksDictionary.TryGetValue(scaler, out editMaskDictionary))
+            if (!EditMasksDictionary.TryGetValue(scaler, out editMask))
                 throw new Exception("Не найдена маска для редактирования в словаре");
 
-            mask.EditMask = editMaskDictionary;
+            mask.EditMask = editMask;
 
             // The threshold ranges from one scaler step up to the largest raw uint count expressed
             // in display units; with scaler 0.1 that is 0.1 to about 429496729.5.

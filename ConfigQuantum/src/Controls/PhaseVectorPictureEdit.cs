@@ -53,10 +53,10 @@ namespace ConfigQuantum.Controls
 
                 // - указание углов смещения векторов идет по направлению часовой стрелки
                 //    в то время как наложение углов выполняется против часовой стрелки в используемой системе координат
-                var defaultSide = radius*0.7f;
-                var sideSideL1 = defaultSide;
-                var sideSideL2 = defaultSide;
-                var sideSideL3 = defaultSide;
+                var defaultLength = radius*0.7f;
+                var lengthL1 = defaultLength;
+                var lengthL2 = defaultLength;
+                var lengthL3 = defaultLength;
 
                 // Scales each vector by its share of the largest absolute current, e.g. 5, 10 and
                 // 2.5 A give lengths of 0.5, 1 and 0.25 times the default. A missing phase counts
@@ -70,25 +70,25 @@ namespace ConfigQuantum.Controls
 
                     if (max > 0)
                     {
-                        sideSideL1 *= i1/max;
-                        sideSideL2 *= i2/max;
-                        sideSideL3 *= i3/max;
+                        lengthL1 *= i1/max;
+                        lengthL2 *= i2/max;
+                        lengthL3 *= i3/max;
                     }
                 }
 
                 // Angles are subtracted because they are given clockwise while the drawing system
                 // turns anticlockwise; phase A starts from PI/2.
-                var vectorL1 = new Line(centrX, centrY, 0, 0, (float) (Math.PI/2 - Iv.AnglePhaseCommon1), sideSideL1, redPen, "Ia");
+                var vectorL1 = new Line(centrX, centrY, 0, 0, (float) (Math.PI/2 - Iv.AnglePhaseCommon1), lengthL1, redPen, "Ia");
                 vectorL1.Draw(graph);
 
                 // 5.759586531581287 rad is PI/2 minus 120 degrees, wrapped to 330 degrees, so
                 // phase B lies 120 degrees behind A.
-                var vectorL2 = new Line(centrX, centrY, 0, 0, (float) (5.759586531581287 - Iv.AnglePhaseCommon2), sideSideL2, greenPen, "Ib");
+                var vectorL2 = new Line(centrX, centrY, 0, 0, (float) (5.759586531581287 - Iv.AnglePhaseCommon2), lengthL2, greenPen, "Ib");
                 vectorL2.Draw(graph);
 
                 // 3.665191429188092 rad is 210 degrees, 240 degrees behind A, which places phase
                 // C.
-                var vectorL3 = new Line(centrX, centrY, 0, 0, (float) (3.665191429188092 - Iv.AnglePhaseCommon3), sideSideL3, blackPen, "Ic");
+                var vectorL3 = new Line(centrX, centrY, 0, 0, (float) (3.665191429188092 - Iv.AnglePhaseCommon3), lengthL3, blackPen, "Ic");
                 vectorL3.Draw(graph);
             }
 

@@ -53,10 +53,9 @@ namespace ConfigQuantum.Helpers
             }
         }
 
-        internal static void ExportViewToExcel(this string excelFile, params object[] objcts)
+        internal static void ExportViewToExcel(this string excelFile, params object[] parts)
         {
-            ExcelHelper excelHelper = new ExcelHelper();
-            excelHelper.ExportViewToExcel(excelFile, objcts);
+            new ExcelHelper().ExportViewToExcel(excelFile, parts);
         }
 
         /// <summary>
@@ -264,7 +263,7 @@ namespace ConfigQuantum.Helpers
                     DateTime tariffTime = DateTime.ParseExact(tariffElement.Element("TariffTime").Value, "HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                     // A TariffNumber that is empty or not an integer is stored as null rather than
                     // failing, matching the export, which writes null for DBNull.
-                    tempDailyTariffTable.Rows.Add(new object[] { ((GXDateTime)(new GXTime(tariffTime.Hour, tariffTime.Minute, tariffTime.Second, 0))).Value.DateTime,
+                    tempDailyTariffTable.Rows.Add(new object[] { new GXTime(tariffTime.Hour, tariffTime.Minute, tariffTime.Second, 0).Value.DateTime,
                                                                  int.TryParse(tariffElement.Element("TariffNumber").Value, out t) ? t : (int?)null });
                 }
 

@@ -32,15 +32,15 @@ namespace Connection.Helpers
                 throw new Exception("Device not found!");
             if(device.IsV5)
                 throw new Exception("Новым типам устройств не требуется таблица ассоциации.");
-            var nxv = device.MeterType.ToString();
+            var meterTypeName = device.MeterType.ToString();
             // Checks run from highest version down; reordering would let 417 match newer firmware.
             if(device.MinorFwVersion >= 501)
-                return nxv + "_501";
+                return meterTypeName + "_501";
 
             if(device.MinorFwVersion >= 417)
-                return nxv + "_417";
+                return meterTypeName + "_417";
 
-            return nxv;
+            return meterTypeName;
         }
     }
 }
