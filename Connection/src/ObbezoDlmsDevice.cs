@@ -524,8 +524,7 @@ namespace Connection
                 }
                 foreach (var item in valuesDict)
                 {
-                    var client = (GXDLMSClient)Comm.client;
-                    client.UpdateValue(gxObject, item.Key, item.Value);
+                    Comm.client.UpdateValue(gxObject, item.Key, item.Value);
                 }
             }
             else

@@ -96,8 +96,7 @@ namespace ConfigQuantum.Models
             try
             {
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(Groups));
-                Groups groups = (Groups)xmlSerializer.Deserialize(inputStream);
-                return groups;
+                return (Groups)xmlSerializer.Deserialize(inputStream);
             }
             finally
             {

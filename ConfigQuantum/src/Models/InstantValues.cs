@@ -71,8 +71,8 @@ namespace ConfigQuantum.Models
                 // value is multiplied by 10^exponent. Example: exponent -2 with raw value 23015
                 // gives 230.15. Only the first buffer row of each profile is read. Entries that
                 // fail either conversion are left out, not stored as null.
-                if (ParameterHelper.TryConvertToFloat(Math.Pow(10, Convert.ToInt32(((object[])(scalers.Buffer as List<object[]>)[0][i])[0])), out scale) &&
-                    ParameterHelper.TryConvertToFloat((values.Buffer as List<object[]>)[0][i], out value))
+                if (ParameterHelper.TryConvertToFloat(Math.Pow(10, Convert.ToInt32(((object[])scalers.Buffer[0][i])[0])), out scale) &&
+                    ParameterHelper.TryConvertToFloat(values.Buffer[0][i], out value))
                     dictValues[values.CaptureObjects[i].Key.LogicalName] = scale * value;
             }
             FillObjects(dictValues);
