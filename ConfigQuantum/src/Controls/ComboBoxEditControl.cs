@@ -99,11 +99,11 @@ namespace ConfigQuantum.Controls
         {
             // The baseline and current selection are captured as values before the maps are
             // cleared, then translated back into the new language's strings.
-            object currentKey = null;
+            object startKey = null;
             object selectedKey = null;
             if (_startValue != null)
             {
-                currentKey = _dictObjects[_startValue];
+                startKey = _dictObjects[_startValue];
             }
             if (cbeValue.SelectedItem != null)
             {
@@ -121,9 +121,9 @@ namespace ConfigQuantum.Controls
                 _dictStrings.Add(pair.Value, localizeString);
                 cbeValue.Properties.Items.Add(localizeString);
             }
-            if (currentKey != null)
+            if (startKey != null)
             {
-                _startValue = _dictStrings[currentKey];
+                _startValue = _dictStrings[startKey];
             }
             if (selectedKey != null)
             {

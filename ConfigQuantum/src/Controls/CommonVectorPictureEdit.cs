@@ -22,7 +22,7 @@ namespace ConfigQuantum.Controls
         /// <summary>
         /// Перо, которым рисуются оси и круг
         /// </summary>
-        protected Pen ShipPen;
+        protected Pen AxesPen;
 
         /// <summary>
         /// Half-width and length in pixels of the arrow head, from 2 pixels left to 2 pixels right
@@ -78,7 +78,7 @@ namespace ConfigQuantum.Controls
             CapPath.AddLine(-CAP_WIDTH, -CAP_HEIGHT, 0, 0);
             CapPath.AddLine(0, 0, CAP_WIDTH, -CAP_HEIGHT);
 
-            this.ShipPen = new Pen(Brushes.LightSlateGray) { CustomEndCap = new CustomLineCap(null, CapPath) };
+            this.AxesPen = new Pen(Brushes.LightSlateGray) { CustomEndCap = new CustomLineCap(null, CapPath) };
         }
         #endregion
 
@@ -146,12 +146,12 @@ namespace ConfigQuantum.Controls
             var radius = Math.Min(this.peVector.Width, this.peVector.Height)/2 - 50;
 
             //рисую круг по центру иконки
-            var circle = new Circle(centerX, centerY, radius, ShipPen);
+            var circle = new Circle(centerX, centerY, radius, AxesPen);
             circle.Draw(g);
 
             //рисую оси
             var ca = new CoordinateAxis(centerX, centerY, this.peVector.Width - 40, this.peVector.Height - 40, "P", "Q",
-                ShipPen);
+                AxesPen);
             ca.Draw(g);
 
             //Рисую веторы

@@ -424,7 +424,7 @@ namespace ConfigQuantum.Controls
 
         protected override DateEditPainter CreatePainter()
         {
-            return new MyPainter(this);
+            return new DateNavigatorPainter(this);
         }
     }
 
@@ -432,9 +432,9 @@ namespace ConfigQuantum.Controls
     /// Draws the header buttons, then the month and year centred between them, leaving 20 pixels on
     /// the left and 8 on the right.
     /// </summary>
-    class MyPainter : DateEditPainter
+    class DateNavigatorPainter : DateEditPainter
     {
-        public MyPainter(DateNavigator nav) : base(nav) { }
+        public DateNavigatorPainter(DateNavigator nav) : base(nav) { }
 
         protected override void DrawHeader(CalendarObjectInfoArgs info)
         {

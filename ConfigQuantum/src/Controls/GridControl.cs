@@ -41,22 +41,22 @@ namespace ConfigQuantum.Controls
             if (this.DrawLastVerticalLine && this.DrawLastHorizontalLine) return;
             
             //Получаем сам грид
-            var sg = (GridControl)sender;
+            var grid = (GridControl)sender;
             // Only the first view is handled; it is assumed to be a GridView, and the cast throws
             // if it is not.
-            var sgView = (DevExpress.XtraGrid.Views.Grid.GridView)sg.Views[0];
-            var sgvi = (DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo)sgView.GetViewInfo();
+            var gridView = (DevExpress.XtraGrid.Views.Grid.GridView)grid.Views[0];
+            var viewInfo = (DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo)gridView.GetViewInfo();
             
             //Задаем стиль пера - белый, если грид активен, серый, если неактивен
-            var pen = sg.Enabled 
+            var pen = grid.Enabled 
                 ? new Pen(Color.White) 
                 : new Pen(SystemColors.Control);
             
             //Для каждого ряда в видимом диапазоне
-            foreach (var ri in sgvi.RowsInfo)
+            foreach (var ri in viewInfo.RowsInfo)
             {
                 //Определяем, является ли ряд последним
-                var isLastRow = sgView.GetVisibleIndex(ri.RowHandle) == (sgView.RowCount - 1);
+                var isLastRow = gridView.GetVisibleIndex(ri.RowHandle) == (gridView.RowCount - 1);
 
                 //Если НЕ разрешена отрисовка вертикальной линии
                 //отрисовываем линию - от верха до низа ряда

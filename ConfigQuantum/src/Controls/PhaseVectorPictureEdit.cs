@@ -28,7 +28,7 @@ namespace ConfigQuantum.Controls
             // Half of the smaller side less 10, e.g. a 200x160 picture gives (160-10)>>1 = 75.
             var radius = (Math.Min(peVector.Width, peVector.Height) - 10)>>1;
 
-            var coordinateAxis = new CoordinateAxis3(centrX, centrY, radius, ShipPen);
+            var coordinateAxis = new CoordinateAxis3(centrX, centrY, radius, AxesPen);
             coordinateAxis.Draw(graph);
 
             if (Iv != null && drawGrafics)
