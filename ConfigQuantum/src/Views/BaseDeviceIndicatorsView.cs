@@ -191,7 +191,7 @@ namespace ConfigQuantum.Views
 
         public override bool IsWritable()
         {
-            return ((GXDLMSDevice)Device).Authentication == Authentication.High;
+            return Device.Authentication == Authentication.High;
         }
 
         public override List<GxDlmsObjectWrite> GetObjectsForWrite(out string errorStr)
@@ -338,7 +338,7 @@ namespace ConfigQuantum.Views
         {
             // Uses the same High-authentication rule as IsWritable, so a read-only view cannot be
             // changed from the header.
-            if (((GXDLMSDevice)Device).Authentication != Authentication.High) return;
+            if (Device.Authentication != Authentication.High) return;
             var view = sender as GridView;
             var clientPoint = view.GridControl.PointToClient(Control.MousePosition);
             var info = view.CalcHitInfo(clientPoint);

@@ -166,12 +166,11 @@ namespace ConfigQuantum.Views
         }
 
         /// <summary>
-        /// Editing needs high-level authentication on the current connection. The cast throws
-        /// InvalidCastException if Device is not a GXDLMSDevice.
+        /// Editing needs high-level authentication on the current connection.
         /// </summary>
         public override bool IsWritable()
         {
-            return ((GXDLMSDevice)Device).Authentication == Gurux.DLMS.Enums.Authentication.High;
+            return Device.Authentication == Gurux.DLMS.Enums.Authentication.High;
         }
 
         /// <summary>

@@ -139,9 +139,8 @@ namespace ConfigQuantum.Views
 
         public override bool IsWritable()
         {
-            // This throws InvalidCastException if Device is not a GXDLMSDevice. Any authentication
-            // level other than High leaves the view read-only.
-            return ((GXDLMSDevice) Device).Authentication == Gurux.DLMS.Enums.Authentication.High;
+            // Any authentication level other than High leaves the view read-only.
+            return Device.Authentication == Gurux.DLMS.Enums.Authentication.High;
         }
 
         public override List<GxDlmsObjectWrite> GetObjectsForWrite(out string errorStr)

@@ -255,7 +255,7 @@ namespace ConfigQuantum.Views
         {
             // Writing is offered only for a connection with High authentication. Any lower level
             // makes the screen read-only.
-            return ((GXDLMSDevice)Device).Authentication == Gurux.DLMS.Enums.Authentication.High;
+            return Device.Authentication == Gurux.DLMS.Enums.Authentication.High;
         }
 
         /// <summary>
@@ -352,17 +352,17 @@ namespace ConfigQuantum.Views
                 // Each table is encoded with the live client settings and measured against
                 // MAX_DLMS_PACKET_LENGTH. These checks run before _activityCalendar is changed, so
                 // a failed check leaves the object as it was read.
-                if (GXDLMSActivityCalendar.GetDayProfileTable(((Connection.GXDLMSDevice)Device).Comm.client.Settings, days.ToArray()).Length > MAX_DLMS_PACKET_LENGTH)
+                if (GXDLMSActivityCalendar.GetDayProfileTable(Device.Comm.client.Settings, days.ToArray()).Length > MAX_DLMS_PACKET_LENGTH)
                 {
                     errorStr = Localizations.Localization.GetLocalizedString(RES_STR_ERROR_EXCEEDED_DAY_CATEGORY_SIZE);
                     return null;
                 }
-                if (GXDLMSActivityCalendar.GetWeekProfileTable(((Connection.GXDLMSDevice)Device).Comm.client.Settings, weeks.ToArray()).Length > MAX_DLMS_PACKET_LENGTH)
+                if (GXDLMSActivityCalendar.GetWeekProfileTable(Device.Comm.client.Settings, weeks.ToArray()).Length > MAX_DLMS_PACKET_LENGTH)
                 {
                     errorStr = Localizations.Localization.GetLocalizedString(RES_STR_ERROR_EXCEEDED_WEEKS_SIZE);
                     return null;
                 }
-                if (GXDLMSActivityCalendar.GetSeasonProfile(((Connection.GXDLMSDevice)Device).Comm.client.Settings, seasons.ToArray()).Length > MAX_DLMS_PACKET_LENGTH)
+                if (GXDLMSActivityCalendar.GetSeasonProfile(Device.Comm.client.Settings, seasons.ToArray()).Length > MAX_DLMS_PACKET_LENGTH)
                 {
                     errorStr = Localizations.Localization.GetLocalizedString(RES_STR_ERROR_EXCEEDED_SEASONS_SIZE);
                     return null;
@@ -407,7 +407,7 @@ namespace ConfigQuantum.Views
                     i++;
                 }
                 // The same packet-size rule applies to the encoded special-day array.
-                if (GXDLMSSpecialDaysTable.GetEntries(((Connection.GXDLMSDevice)Device).Comm.client.Settings, days.ToArray()).Length > MAX_DLMS_PACKET_LENGTH)
+                if (GXDLMSSpecialDaysTable.GetEntries(Device.Comm.client.Settings, days.ToArray()).Length > MAX_DLMS_PACKET_LENGTH)
                 {
                     errorStr = Localizations.Localization.GetLocalizedString(RES_STR_ERROR_EXCEEDED_SPECIAL_DAYS_SIZE);
                     return null;
