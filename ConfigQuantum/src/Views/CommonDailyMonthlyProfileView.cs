@@ -316,8 +316,7 @@ namespace ConfigQuantum.Views
 				listValues.Add(energy);
 			}
 			// Сортировка по возрастанию времени
-			var sorted = listValues.OrderBy(x => x.DateTime).ToList();
-			return sorted;
+			return listValues.OrderBy(x => x.DateTime).ToList();
 		}
 
 		public override void Localize()

@@ -90,13 +90,13 @@ namespace ConfigQuantum.Views
             
             gcOverFrequency.SetLimitParameterValue(1, 100);
             gcOverFrequency.SetLimitParameterTime(0, 99);
-            ((RepositoryItemTextEdit)gcOverFrequency.ParameterValue.Properties).Mask.EditMask = "##0.0";
+            gcOverFrequency.ParameterValue.Properties.Mask.EditMask = "##0.0";
             gcOverFrequency.ParameterValue.Properties.Increment = 0.1M;
             gcOverFrequency.ClearFields();
             
             gcUnderFrequency.SetLimitParameterValue(1, 100);
             gcUnderFrequency.SetLimitParameterTime(0, 99);
-            ((RepositoryItemTextEdit)gcUnderFrequency.ParameterValue.Properties).Mask.EditMask = "##0.0";
+            gcUnderFrequency.ParameterValue.Properties.Mask.EditMask = "##0.0";
             gcUnderFrequency.ParameterValue.Properties.Increment = 0.1M;
             gcUnderFrequency.ClearFields();
             

@@ -78,7 +78,7 @@ namespace ConfigQuantum.Views
         public override List<Connection.GxDlmsObjectRead> GetObjectsForRead(out string errorStr)
         {
             errorStr = "";
-            var objForRead = new List<Connection.GxDlmsObjectRead>
+            return new List<Connection.GxDlmsObjectRead>
             {
                 GetReadObject(_configuringsCounter, 2, () => teConfiguringsCounter.RefreshData(_configuringsCounter.Value.ToString()), false),
                 GetReadObject(_openingCaseCounter, 2, () => teOpeningCaseCounter.RefreshData(_openingCaseCounter.Value.ToString()), false),
@@ -89,8 +89,6 @@ namespace ConfigQuantum.Views
                 GetReadObject(_temperature, 2, () => teTemperature.RefreshData(_temperature.Value.ToString()), false),
                 GetReadObject(_batteryChargeValue, 2, () => teBatteryChargeValue.RefreshData(_batteryChargeValue.Value.ToString()), false)
             };
-
-            return objForRead;
         }
 
         /// <summary>

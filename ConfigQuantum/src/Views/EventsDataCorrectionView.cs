@@ -49,7 +49,7 @@ namespace ConfigQuantum.Views
             Dictionary<string, List<int>> dictCaptureObjects = ParameterHelper.GetDictionaryCaptureObjectsLists(eventProfile);
             // сортировка по времени
             return
-                (from x in (List<object[]>)eventProfile.Buffer
+                (from x in eventProfile.Buffer
                  select new Event((DateTime)(GXDateTime)x[dictCaptureObjects["0.0.1.0.0.255"][1]], (byte)x[dictCaptureObjects[CodeEventObis][0]], dictCaptureObjects.TryGetValue("0.0.96.8.0.255", out List<int> iListCommonPropertyId) ? Convert.ToUInt32(x[iListCommonPropertyId[0]]) : (uint?)null)
                  {
                      // The pre-correction time is stored under the clock OBIS code, which is the

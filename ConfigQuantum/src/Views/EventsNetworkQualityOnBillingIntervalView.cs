@@ -24,8 +24,7 @@ namespace ConfigQuantum.Views
 
             // The two extra columns are added to the inherited accessory dictionary rather than
             // replacing it.
-            var accessoryObjectDictionary = DictAccObjects;
-            var dictAccObjects = new List<KeyValuePair<string, AccessoryObject>>
+            var accessoryObjects = new List<KeyValuePair<string, AccessoryObject>>
                 {
                     new KeyValuePair<string, AccessoryObject>(
                         "DeviationTime",
@@ -45,7 +44,7 @@ namespace ConfigQuantum.Views
                             HorzAlignment.Center))
                 };
 
-            AccessoryObjectHelper.AddRange(accessoryObjectDictionary, dictAccObjects);
+            AccessoryObjectHelper.AddRange(DictAccObjects, accessoryObjects);
         }
     }
 }

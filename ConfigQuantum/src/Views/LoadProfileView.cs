@@ -154,8 +154,7 @@ namespace ConfigQuantum.Views
                 Convert.ToSingle(x[dict["1.0.4.29.0.255"]])));
             }
             // Rows are ordered by time here because sorting is disabled on every grid column.
-            var rez = listValues.OrderBy(x => x.DateTime).ToList();
-            return rez;
+            return listValues.OrderBy(x => x.DateTime).ToList();
         }
 
         #endregion
