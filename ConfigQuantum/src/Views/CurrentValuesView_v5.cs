@@ -63,60 +63,60 @@ namespace ConfigQuantum.Views
         private readonly Dictionary<string, Tuple<int, string>> _obisesInDtDict
             = new Dictionary<string, Tuple<int, string>>
             {
-                {"1.0.15.8.1.255", new Tuple<int, string>(0, TARIFF1_COLUMN_NAME)},
-                {"1.0.15.8.2.255", new Tuple<int, string>(0, TARIFF2_COLUMN_NAME)},
-                {"1.0.15.8.3.255", new Tuple<int, string>(0, TARIFF3_COLUMN_NAME)},
-                {"1.0.15.8.4.255", new Tuple<int, string>(0, TARIFF4_COLUMN_NAME)},
-                {"1.0.15.8.5.255", new Tuple<int, string>(0, TARIFF5_COLUMN_NAME)},
-                {"1.0.15.8.6.255", new Tuple<int, string>(0, TARIFF6_COLUMN_NAME)},
-                {"1.0.15.8.7.255", new Tuple<int, string>(0, TARIFF7_COLUMN_NAME)},
-                {"1.0.15.8.8.255", new Tuple<int, string>(0, TARIFF8_COLUMN_NAME)},
-                {"1.0.15.8.0.255", new Tuple<int, string>(0, SUM_COLUMN_NAME)},
-                {"1.0.1.8.1.255", new Tuple<int, string>(1, TARIFF1_COLUMN_NAME)},
-                {"1.0.1.8.2.255", new Tuple<int, string>(1, TARIFF2_COLUMN_NAME)},
-                {"1.0.1.8.3.255", new Tuple<int, string>(1, TARIFF3_COLUMN_NAME)},
-                {"1.0.1.8.4.255", new Tuple<int, string>(1, TARIFF4_COLUMN_NAME)},
-                {"1.0.1.8.5.255", new Tuple<int, string>(1, TARIFF5_COLUMN_NAME)},
-                {"1.0.1.8.6.255", new Tuple<int, string>(1, TARIFF6_COLUMN_NAME)},
-                {"1.0.1.8.7.255", new Tuple<int, string>(1, TARIFF7_COLUMN_NAME)},
-                {"1.0.1.8.8.255", new Tuple<int, string>(1, TARIFF8_COLUMN_NAME)},
-                {"1.0.1.8.0.255", new Tuple<int, string>(1, SUM_COLUMN_NAME)},
-                {"1.0.2.8.1.255", new Tuple<int, string>(2, TARIFF1_COLUMN_NAME)},
-                {"1.0.2.8.2.255", new Tuple<int, string>(2, TARIFF2_COLUMN_NAME)},
-                {"1.0.2.8.3.255", new Tuple<int, string>(2, TARIFF3_COLUMN_NAME)},
-                {"1.0.2.8.4.255", new Tuple<int, string>(2, TARIFF4_COLUMN_NAME)},
-                {"1.0.2.8.5.255", new Tuple<int, string>(2, TARIFF5_COLUMN_NAME)},
-                {"1.0.2.8.6.255", new Tuple<int, string>(2, TARIFF6_COLUMN_NAME)},
-                {"1.0.2.8.7.255", new Tuple<int, string>(2, TARIFF7_COLUMN_NAME)},
-                {"1.0.2.8.8.255", new Tuple<int, string>(2, TARIFF8_COLUMN_NAME)},
-                {"1.0.2.8.0.255", new Tuple<int, string>(2, SUM_COLUMN_NAME)},
-                {"1.0.16.8.1.255", new Tuple<int, string>(3, TARIFF1_COLUMN_NAME)},
-                {"1.0.16.8.2.255", new Tuple<int, string>(3, TARIFF2_COLUMN_NAME)},
-                {"1.0.16.8.3.255", new Tuple<int, string>(3, TARIFF3_COLUMN_NAME)},
-                {"1.0.16.8.4.255", new Tuple<int, string>(3, TARIFF4_COLUMN_NAME)},
-                {"1.0.16.8.5.255", new Tuple<int, string>(3, TARIFF5_COLUMN_NAME)},
-                {"1.0.16.8.6.255", new Tuple<int, string>(3, TARIFF6_COLUMN_NAME)},
-                {"1.0.16.8.7.255", new Tuple<int, string>(3, TARIFF7_COLUMN_NAME)},
-                {"1.0.16.8.8.255", new Tuple<int, string>(3, TARIFF8_COLUMN_NAME)},
-                {"1.0.16.8.0.255", new Tuple<int, string>(3, SUM_COLUMN_NAME)},
-                {"1.0.3.8.1.255", new Tuple<int, string>(4, TARIFF1_COLUMN_NAME)},
-                {"1.0.3.8.2.255", new Tuple<int, string>(4, TARIFF2_COLUMN_NAME)},
-                {"1.0.3.8.3.255", new Tuple<int, string>(4, TARIFF3_COLUMN_NAME)},
-                {"1.0.3.8.4.255", new Tuple<int, string>(4, TARIFF4_COLUMN_NAME)},
-                {"1.0.3.8.5.255", new Tuple<int, string>(4, TARIFF5_COLUMN_NAME)},
-                {"1.0.3.8.6.255", new Tuple<int, string>(4, TARIFF6_COLUMN_NAME)},
-                {"1.0.3.8.7.255", new Tuple<int, string>(4, TARIFF7_COLUMN_NAME)},
-                {"1.0.3.8.8.255", new Tuple<int, string>(4, TARIFF8_COLUMN_NAME)},
-                {"1.0.3.8.0.255", new Tuple<int, string>(4, SUM_COLUMN_NAME)},
-                {"1.0.4.8.1.255", new Tuple<int, string>(5, TARIFF1_COLUMN_NAME)},
-                {"1.0.4.8.2.255", new Tuple<int, string>(5, TARIFF2_COLUMN_NAME)},
-                {"1.0.4.8.3.255", new Tuple<int, string>(5, TARIFF3_COLUMN_NAME)},
-                {"1.0.4.8.4.255", new Tuple<int, string>(5, TARIFF4_COLUMN_NAME)},
-                {"1.0.4.8.5.255", new Tuple<int, string>(5, TARIFF5_COLUMN_NAME)},
-                {"1.0.4.8.6.255", new Tuple<int, string>(5, TARIFF6_COLUMN_NAME)},
-                {"1.0.4.8.7.255", new Tuple<int, string>(5, TARIFF7_COLUMN_NAME)},
-                {"1.0.4.8.8.255", new Tuple<int, string>(5, TARIFF8_COLUMN_NAME)},
-                {"1.0.4.8.0.255", new Tuple<int, string>(5, SUM_COLUMN_NAME)},
+                {"1.0.15.8.1.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_NUM, TARIFF1_COLUMN_NAME)},
+                {"1.0.15.8.2.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_NUM, TARIFF2_COLUMN_NAME)},
+                {"1.0.15.8.3.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_NUM, TARIFF3_COLUMN_NAME)},
+                {"1.0.15.8.4.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_NUM, TARIFF4_COLUMN_NAME)},
+                {"1.0.15.8.5.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_NUM, TARIFF5_COLUMN_NAME)},
+                {"1.0.15.8.6.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_NUM, TARIFF6_COLUMN_NAME)},
+                {"1.0.15.8.7.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_NUM, TARIFF7_COLUMN_NAME)},
+                {"1.0.15.8.8.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_NUM, TARIFF8_COLUMN_NAME)},
+                {"1.0.15.8.0.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_NUM, SUM_COLUMN_NAME)},
+                {"1.0.1.8.1.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_FORWARD_NUM, TARIFF1_COLUMN_NAME)},
+                {"1.0.1.8.2.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_FORWARD_NUM, TARIFF2_COLUMN_NAME)},
+                {"1.0.1.8.3.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_FORWARD_NUM, TARIFF3_COLUMN_NAME)},
+                {"1.0.1.8.4.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_FORWARD_NUM, TARIFF4_COLUMN_NAME)},
+                {"1.0.1.8.5.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_FORWARD_NUM, TARIFF5_COLUMN_NAME)},
+                {"1.0.1.8.6.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_FORWARD_NUM, TARIFF6_COLUMN_NAME)},
+                {"1.0.1.8.7.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_FORWARD_NUM, TARIFF7_COLUMN_NAME)},
+                {"1.0.1.8.8.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_FORWARD_NUM, TARIFF8_COLUMN_NAME)},
+                {"1.0.1.8.0.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_FORWARD_NUM, SUM_COLUMN_NAME)},
+                {"1.0.2.8.1.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_REVERSE_NUM, TARIFF1_COLUMN_NAME)},
+                {"1.0.2.8.2.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_REVERSE_NUM, TARIFF2_COLUMN_NAME)},
+                {"1.0.2.8.3.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_REVERSE_NUM, TARIFF3_COLUMN_NAME)},
+                {"1.0.2.8.4.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_REVERSE_NUM, TARIFF4_COLUMN_NAME)},
+                {"1.0.2.8.5.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_REVERSE_NUM, TARIFF5_COLUMN_NAME)},
+                {"1.0.2.8.6.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_REVERSE_NUM, TARIFF6_COLUMN_NAME)},
+                {"1.0.2.8.7.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_REVERSE_NUM, TARIFF7_COLUMN_NAME)},
+                {"1.0.2.8.8.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_REVERSE_NUM, TARIFF8_COLUMN_NAME)},
+                {"1.0.2.8.0.255", new Tuple<int, string>(ROW_ACTIVE_ENERGY_REVERSE_NUM, SUM_COLUMN_NAME)},
+                {"1.0.16.8.1.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_NUM, TARIFF1_COLUMN_NAME)},
+                {"1.0.16.8.2.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_NUM, TARIFF2_COLUMN_NAME)},
+                {"1.0.16.8.3.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_NUM, TARIFF3_COLUMN_NAME)},
+                {"1.0.16.8.4.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_NUM, TARIFF4_COLUMN_NAME)},
+                {"1.0.16.8.5.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_NUM, TARIFF5_COLUMN_NAME)},
+                {"1.0.16.8.6.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_NUM, TARIFF6_COLUMN_NAME)},
+                {"1.0.16.8.7.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_NUM, TARIFF7_COLUMN_NAME)},
+                {"1.0.16.8.8.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_NUM, TARIFF8_COLUMN_NAME)},
+                {"1.0.16.8.0.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_NUM, SUM_COLUMN_NAME)},
+                {"1.0.3.8.1.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_FORWARD_NUM, TARIFF1_COLUMN_NAME)},
+                {"1.0.3.8.2.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_FORWARD_NUM, TARIFF2_COLUMN_NAME)},
+                {"1.0.3.8.3.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_FORWARD_NUM, TARIFF3_COLUMN_NAME)},
+                {"1.0.3.8.4.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_FORWARD_NUM, TARIFF4_COLUMN_NAME)},
+                {"1.0.3.8.5.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_FORWARD_NUM, TARIFF5_COLUMN_NAME)},
+                {"1.0.3.8.6.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_FORWARD_NUM, TARIFF6_COLUMN_NAME)},
+                {"1.0.3.8.7.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_FORWARD_NUM, TARIFF7_COLUMN_NAME)},
+                {"1.0.3.8.8.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_FORWARD_NUM, TARIFF8_COLUMN_NAME)},
+                {"1.0.3.8.0.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_FORWARD_NUM, SUM_COLUMN_NAME)},
+                {"1.0.4.8.1.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_REVERSE_NUM, TARIFF1_COLUMN_NAME)},
+                {"1.0.4.8.2.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_REVERSE_NUM, TARIFF2_COLUMN_NAME)},
+                {"1.0.4.8.3.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_REVERSE_NUM, TARIFF3_COLUMN_NAME)},
+                {"1.0.4.8.4.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_REVERSE_NUM, TARIFF4_COLUMN_NAME)},
+                {"1.0.4.8.5.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_REVERSE_NUM, TARIFF5_COLUMN_NAME)},
+                {"1.0.4.8.6.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_REVERSE_NUM, TARIFF6_COLUMN_NAME)},
+                {"1.0.4.8.7.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_REVERSE_NUM, TARIFF7_COLUMN_NAME)},
+                {"1.0.4.8.8.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_REVERSE_NUM, TARIFF8_COLUMN_NAME)},
+                {"1.0.4.8.0.255", new Tuple<int, string>(ROW_REACTIVE_ENERGY_REVERSE_NUM, SUM_COLUMN_NAME)},
             };
 
         private List<GxDlmsObjectRead> _readObjects;
@@ -266,22 +266,22 @@ namespace ConfigQuantum.Views
             // Rows 0 to 2 are active energy in watt-hours and rows 3 to 5 are reactive energy in
             // var-hours. These indices must stay in step with the row numbers in the logical-name
             // map.
-            _dt.Rows[0][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_ACTIVE_ENERGY)
+            _dt.Rows[ROW_ACTIVE_ENERGY_NUM][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_ACTIVE_ENERGY)
                 + ", " + localizedScale + Localization.GetLocalizedString("Common_WattHour");
 
-            _dt.Rows[1][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_ACTIVE_ENERGY_FORWARD)
+            _dt.Rows[ROW_ACTIVE_ENERGY_FORWARD_NUM][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_ACTIVE_ENERGY_FORWARD)
                 + ", " + localizedScale + Localization.GetLocalizedString("Common_WattHour");
 
-            _dt.Rows[2][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_ACTIVE_ENERGY_REVERSE)
+            _dt.Rows[ROW_ACTIVE_ENERGY_REVERSE_NUM][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_ACTIVE_ENERGY_REVERSE)
                 + ", " + localizedScale + Localization.GetLocalizedString("Common_WattHour");
 
-            _dt.Rows[3][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_REACTIVE_ENERGY)
+            _dt.Rows[ROW_REACTIVE_ENERGY_NUM][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_REACTIVE_ENERGY)
                 + ", " + localizedScale + Localization.GetLocalizedString("Common_VarHour");
 
-            _dt.Rows[4][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_REACTIVE_ENERGY_FORWARD)
+            _dt.Rows[ROW_REACTIVE_ENERGY_FORWARD_NUM][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_REACTIVE_ENERGY_FORWARD)
                 + ", " + localizedScale + Localization.GetLocalizedString("Common_VarHour");
 
-            _dt.Rows[5][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_REACTIVE_ENERGY_REVERSE)
+            _dt.Rows[ROW_REACTIVE_ENERGY_REVERSE_NUM][Caption.FieldName] = Localization.GetLocalizedString(RES_STR_REACTIVE_ENERGY_REVERSE)
                 + ", " + localizedScale + Localization.GetLocalizedString("Common_VarHour");
         }
 
