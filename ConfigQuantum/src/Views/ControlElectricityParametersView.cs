@@ -202,34 +202,34 @@ namespace ConfigQuantum.Views
                 _overVoltageTime.Value = uintValue;
                 changes.Add(new GxDlmsObjectWrite(_overVoltageTime, 2, 3));
             }
-            if (gcUnderVoltage.IsNeedToUpdateValue(out uint uintValue2))
+            if (gcUnderVoltage.IsNeedToUpdateValue(out uint underVoltageValue))
             {
-                _underVoltageValue.Value = uintValue2;
+                _underVoltageValue.Value = underVoltageValue;
                 changes.Add(new GxDlmsObjectWrite(_underVoltageValue, 2, 3));
             }
-            if (gcUnderVoltage.IsNeedToUpdateTime(out uint uintValue22))
+            if (gcUnderVoltage.IsNeedToUpdateTime(out uint underVoltageTime))
             {
-                _underVoltageTime.Value = uintValue22;
+                _underVoltageTime.Value = underVoltageTime;
                 changes.Add(new GxDlmsObjectWrite(_underVoltageTime, 2, 3));
             }
-            if (gcOverFrequency.IsNeedToUpdateValue(out double dbValue))
+            if (gcOverFrequency.IsNeedToUpdateValue(out double overFrequencyValue))
             {
-                _overFrequencyValue.Value = dbValue;
+                _overFrequencyValue.Value = overFrequencyValue;
                 changes.Add(new GxDlmsObjectWrite(_overFrequencyValue, 2, 3));
             }
-            if (gcOverFrequency.IsNeedToUpdateTime(out uint uintValue4))
+            if (gcOverFrequency.IsNeedToUpdateTime(out uint overFrequencyTime))
             {
-                _overFrequencyTime.Value = uintValue4;
+                _overFrequencyTime.Value = overFrequencyTime;
                 changes.Add(new GxDlmsObjectWrite(_overFrequencyTime, 2, 3));
             }
-            if (gcUnderFrequency.IsNeedToUpdateValue(out double dbValue1))
+            if (gcUnderFrequency.IsNeedToUpdateValue(out double underFrequencyValue))
             {
-                _underFrequencyValue.Value = dbValue1;
+                _underFrequencyValue.Value = underFrequencyValue;
                 changes.Add(new GxDlmsObjectWrite(_underFrequencyValue, 2, 3));
             }
-            if (gcUnderFrequency.IsNeedToUpdateTime(out uint uintValue3))
+            if (gcUnderFrequency.IsNeedToUpdateTime(out uint underFrequencyTime))
             {
-                _underFrequencyTime.Value = uintValue3;
+                _underFrequencyTime.Value = underFrequencyTime;
                 changes.Add(new GxDlmsObjectWrite(_underFrequencyTime, 2, 3));
             }
             

@@ -148,62 +148,62 @@ namespace ConfigQuantum.Views
             errorStr = "";
             List<GxDlmsObjectWrite> objForWrite = new List<GxDlmsObjectWrite>();
 
-            int buffer1;
+            int intValue;
             // Only fields the user changed are queued, so an untouched field is never rewritten on
             // the meter.
-            if (seNominalVoltage.IsNeedToUpdateValue(out buffer1))
+            if (seNominalVoltage.IsNeedToUpdateValue(out intValue))
             {
                 // The spin edit yields an int, and its 1..500 limit keeps the cast to uint from
                 // wrapping.
-                _nominalValueVoltage.Value = (uint)buffer1;
+                _nominalValueVoltage.Value = (uint)intValue;
                 objForWrite.Add(new GxDlmsObjectWrite(_nominalValueVoltage, 2, 3));
             }
             
-            uint buffer2;
-            if (gcOverVoltage.IsNeedToUpdateValue(out buffer2))
+            uint uintValue;
+            if (gcOverVoltage.IsNeedToUpdateValue(out uintValue))
             {
-                _overVoltageValue.Value = buffer2;
+                _overVoltageValue.Value = uintValue;
                 objForWrite.Add(new GxDlmsObjectWrite(_overVoltageValue, 2, 3));
             }
-            if (gcOverVoltage.IsNeedToUpdateTime(out buffer2))
+            if (gcOverVoltage.IsNeedToUpdateTime(out uintValue))
             {
-                _overVoltageTime.Value = buffer2;
+                _overVoltageTime.Value = uintValue;
                 objForWrite.Add(new GxDlmsObjectWrite(_overVoltageTime, 2, 3));
             }
 
-            if (gcUnderVoltage.IsNeedToUpdateValue(out buffer2))
+            if (gcUnderVoltage.IsNeedToUpdateValue(out uintValue))
             {
-                _underVoltageValue.Value = buffer2;
+                _underVoltageValue.Value = uintValue;
                 objForWrite.Add(new GxDlmsObjectWrite(_underVoltageValue, 2, 3));
             }
-            if (gcUnderVoltage.IsNeedToUpdateTime(out buffer2))
+            if (gcUnderVoltage.IsNeedToUpdateTime(out uintValue))
             {
-                _underVoltageTime.Value = buffer2;
+                _underVoltageTime.Value = uintValue;
                 objForWrite.Add(new GxDlmsObjectWrite(_underVoltageTime, 2, 3));
             }
 
-            double buffer3;
-            if (gcOverFrequency.IsNeedToUpdateValue(out buffer3))
+            double doubleValue;
+            if (gcOverFrequency.IsNeedToUpdateValue(out doubleValue))
             {
-                _overFrequencyValue.Value = buffer3;
+                _overFrequencyValue.Value = doubleValue;
                 objForWrite.Add(new GxDlmsObjectWrite(_overFrequencyValue, 2, 3));
             }
             // Frequency delays are whole numbers like the voltage delays, so they reuse the uint
-            // buffer while the limit itself goes through the double buffer.
-            if (gcOverFrequency.IsNeedToUpdateTime(out buffer2))
+            // value while the limit itself goes through the double value.
+            if (gcOverFrequency.IsNeedToUpdateTime(out uintValue))
             {
-                _overFrequencyTime.Value = buffer2;
+                _overFrequencyTime.Value = uintValue;
                 objForWrite.Add(new GxDlmsObjectWrite(_overFrequencyTime, 2, 3));
             }
 
-            if (gcUnderFrequency.IsNeedToUpdateValue(out buffer3))
+            if (gcUnderFrequency.IsNeedToUpdateValue(out doubleValue))
             {
-                _underFrequencyValue.Value = buffer3;
+                _underFrequencyValue.Value = doubleValue;
                 objForWrite.Add(new GxDlmsObjectWrite(_underFrequencyValue, 2, 3));
             }
-            if (gcUnderFrequency.IsNeedToUpdateTime(out buffer2))
+            if (gcUnderFrequency.IsNeedToUpdateTime(out uintValue))
             {
-                _underFrequencyTime.Value = buffer2;
+                _underFrequencyTime.Value = uintValue;
                 objForWrite.Add(new GxDlmsObjectWrite(_underFrequencyTime, 2, 3));
             }
 

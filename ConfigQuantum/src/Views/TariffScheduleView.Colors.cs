@@ -9,7 +9,6 @@ using Gurux.DLMS.Enums;
 using ConfigQuantum.Helpers;
 using ConfigQuantum.Models;
 using DevExpress.XtraEditors.Controls;
-using DataSet = Gurux.DLMS.Objects.GXDLMSProfileGeneric;
 namespace ConfigQuantum.Views
 {
     public partial class TariffScheduleView : MainView
