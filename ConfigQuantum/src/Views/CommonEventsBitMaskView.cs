@@ -21,13 +21,13 @@ namespace ConfigQuantum.Views
             var dictCaptureObjects = eventProfile.DictCaptureObjects;
             var dtIndex = dictCaptureObjects["0.0.1.0.0.255"];
             var statusIndex = dictCaptureObjects[CodeEventObis];
-            int statusOffIndex;
+            int timeOfOperationColumn;
             // The operating-time column is optional in the capture objects; when absent, events
             // carry no operating time.
-            var timeOfOperationIndex = dictCaptureObjects.TryGetValue("0.0.96.8.0.255", out statusOffIndex) ? statusOffIndex : (int?)null;
+            var timeOfOperationIndex = dictCaptureObjects.TryGetValue("0.0.96.8.0.255", out timeOfOperationColumn) ? timeOfOperationColumn : (int?)null;
 
             ushort? lastStatus = null;
-            var enumerable = (from item in eventProfile.Buffer
+            var records = (from item in eventProfile.Buffer
                               let dt = (GXDateTime)item[dtIndex]
                               let status = (ushort)item[statusIndex]
                               let timeOfOperation = timeOfOperationIndex != null ? (uint)item[timeOfOperationIndex.Value] : new uint?()
@@ -35,7 +35,7 @@ namespace ConfigQuantum.Views
 
             // Records must be compared in time order, because each is diffed against the one
             // before it; the buffer order is not relied on.
-            foreach (var item in enumerable.OrderBy(x => (DateTime)x.Item1))
+            foreach (var item in records.OrderBy(x => (DateTime)x.Item1))
             {
                 // The earliest record has nothing to compare with, so it only seeds lastStatus and
                 // yields no events.

@@ -50,7 +50,7 @@ namespace ConfigQuantum.Views
             // сортировка по времени
             return
                 (from x in eventProfile.Buffer
-                 select new Event((DateTime)(GXDateTime)x[dictCaptureObjects["0.0.1.0.0.255"][1]], (byte)x[dictCaptureObjects[CodeEventObis][0]], dictCaptureObjects.TryGetValue("0.0.96.8.0.255", out List<int> iListCommonPropertyId) ? Convert.ToUInt32(x[iListCommonPropertyId[0]]) : (uint?)null)
+                 select new Event((DateTime)(GXDateTime)x[dictCaptureObjects["0.0.1.0.0.255"][1]], (byte)x[dictCaptureObjects[CodeEventObis][0]], dictCaptureObjects.TryGetValue("0.0.96.8.0.255", out List<int> timeOfOperationIndexes) ? Convert.ToUInt32(x[timeOfOperationIndexes[0]]) : (uint?)null)
                  {
                      // The pre-correction time is stored under the clock OBIS code, which is the
                      // key UpdateDataTable looks up. Rows come back sorted by event time, not in
@@ -77,7 +77,7 @@ namespace ConfigQuantum.Views
                 // to the plain row.
                 code = x.EventCode;
                 // добавление времени до корректировки
-                if (code == (uint)EventCode.ExternalDataCorruption && x.AccessoryObjects.TryGetValue("0.0.1.0.0.255", out object oTmp) && (dtTimeBefore = oTmp as GXDateTime) != null)
+                if (code == (uint)EventCode.ExternalDataCorruption && x.AccessoryObjects.TryGetValue("0.0.1.0.0.255", out object timeBeforeValue) && (dtTimeBefore = timeBeforeValue as GXDateTime) != null)
                 {
                     // The column order (time, description) must match the DataTable columns from
                     // the base view.

@@ -30,9 +30,9 @@ namespace ConfigQuantum.Views
             var dictCaptureObjects = eventProfile.DictCaptureObjects;
             var dtIndex = dictCaptureObjects["0.0.1.0.0.255"];
             var oldDtIndex = dictCaptureObjects["0.0.1.0.1.255"];
-            int workTimeOffIndex;
+            int workTimeColumn;
             // The operating-time column is optional; when absent, events carry no operating time.
-            var workTimeIndex = dictCaptureObjects.TryGetValue("0.0.96.8.0.255", out workTimeOffIndex) ? workTimeOffIndex : (int?)null;
+            var workTimeIndex = dictCaptureObjects.TryGetValue("0.0.96.8.0.255", out workTimeColumn) ? workTimeColumn : (int?)null;
 
             return (from x in eventProfile.Buffer
                     let dt = (DateTime)(GXDateTime)x[dtIndex]

@@ -156,12 +156,12 @@ namespace ConfigQuantum.Views
             errorStr = "";
             var objList = new List<GxDlmsObjectWrite>();
 
-            bool isValueChanged;
+            bool isChecked;
             // If any one of the three mode boxes needs updating, the whole mode is rebuilt from
             // all three boxes and written as attribute 4. The out value is not used here.
             // Short-circuit evaluation means the later boxes are not queried once one returns
             // true.
-            if (ceAlwaysConnected.IsNeedToUpdateValue(out isValueChanged) || ceConnectByButton.IsNeedToUpdateValue(out isValueChanged) || ceConnectByDevice.IsNeedToUpdateValue(out isValueChanged))
+            if (ceAlwaysConnected.IsNeedToUpdateValue(out isChecked) || ceConnectByButton.IsNeedToUpdateValue(out isChecked) || ceConnectByDevice.IsNeedToUpdateValue(out isChecked))
             {
                 _relayControl.ControlMode = GetControlMode();
                 objList.Add(GetWriteObject(_relayControl, 4, RefreshControlMode));
@@ -175,18 +175,17 @@ namespace ConfigQuantum.Views
             if (Device.MeterType == MeterType.SinglePhase)
                 objList.AddRange(GetWriteObjects(lgcDiffCurrent.GetLimiterWriteObjects(Device, _limiterByDiffCurrent, _diffCurrReg.Scaler), RefreshDiffCurrentLimiter));
 
-            if (ceCaseCover.IsNeedToUpdateValue(out isValueChanged))
+            if (ceCaseCover.IsNeedToUpdateValue(out isChecked))
             {
-                // The out value is used as the box's new state, not as a change flag. 255 enables
-                // the trigger and 0 disables it, and 255 is the value the refresh method tests for
-                // to tick the box.
-                _limiterByCaseCover.Value = isValueChanged ? 255 : 0;
+                // 255 enables the trigger and 0 disables it, and 255 is the value the refresh method
+                // tests for to tick the box.
+                _limiterByCaseCover.Value = isChecked ? 255 : 0;
                 objList.Add(GetWriteObject(_limiterByCaseCover, 2, RefreshLimiterByCaseCover));
             }
 
-            if (ceTerminalCover.IsNeedToUpdateValue(out isValueChanged))
+            if (ceTerminalCover.IsNeedToUpdateValue(out isChecked))
             {
-                _limiterByTerminalCover.Value = isValueChanged ? 255 : 0;
+                _limiterByTerminalCover.Value = isChecked ? 255 : 0;
                 objList.Add(GetWriteObject(_limiterByTerminalCover, 2, RefreshLimiterByTerminalCover));
             }
 
