@@ -401,12 +401,12 @@ namespace ConfigQuantum.Views
                 case GXDLMSRegister reg:
                     // Registers without a map entry are skipped, so adding a register to
                     // CreateReadObjectsList also needs a map entry here.
-                    if (!_obisesInDtDict.TryGetValue(obj.LogicalName, out var column)) return;
+                    if (!_obisesInDtDict.TryGetValue(obj.LogicalName, out var cell)) return;
                     // Cells hold formatted text, so the raw reg.Value is scaled again on each call
                     // instead of the old cell being rescaled. For example, a reading of 12345 with
                     // a ScaleValue of 0.001 becomes 12.345. If the value cannot be converted to
                     // float, the cell is cleared to null instead of keeping a stale number.
-                    _dt.Rows[column.Item1][column.Item2] =
+                    _dt.Rows[cell.Item1][cell.Item2] =
                         ParameterHelper.TryConvertToFloat(reg.Value, out var val)
                             ? ParameterHelper.GetCellString(val * cbeScale.ScaleValue)
                             : null;

@@ -142,16 +142,16 @@ namespace ConfigQuantum.Views
             DateTime meterTime = localTime + _timeSpan.Value;       // Время счётчика
             // For example, a period of 1800 and a meter time of 10:47:12 give a last mark at
             // 10:30:00 and a next mark at 11:00:00.
-            DateTime departureTime = RoundDown(meterTime,
+            DateTime lastMarkTime = RoundDown(meterTime,
                 TimeSpan.FromSeconds(period));                      // Время последней отметки
-            DateTime nextTime = departureTime.
+            DateTime nextTime = lastMarkTime.
                 AddSeconds(period);                                 // Время следующей отметки счетчика
 
             switch (Device.Authentication)
             {
                 case Authentication.Low:
                     // Время компьютера должно быть позже последней ячейки профиля, но раньше следующей
-                    if (localTime < departureTime || localTime > nextTime)
+                    if (localTime < lastMarkTime || localTime > nextTime)
                     {
                         errorStr = Localization.GetLocalizedString(RES_STR_ERROR_CORRECTION_READER);
                         return null;
@@ -160,7 +160,7 @@ namespace ConfigQuantum.Views
                 case Authentication.High:
                     // With High access, setting the clock back past the last mark only shows a
                     // notice, and the write still goes ahead.
-                    if (localTime < departureTime)
+                    if (localTime < lastMarkTime)
                         XtraMessageBox.Show(Localization.GetLocalizedString("Common_RecomendToResetProfile"), " ",
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
@@ -208,13 +208,13 @@ namespace ConfigQuantum.Views
             var absDiffMs = Math.Abs(timeSpan.TotalMilliseconds);
 
             string str;
-            Color colors;
+            Color backColor;
             // Under 1 s counts as in sync, under 1 minute is a warning, and anything longer means
             // sync is required.
             if (absDiffMs < 1000)
             {
                 str = Localization.GetLocalizedString(RES_STR_TIME_SYNCHRONOUS);
-                colors = Color.Lime;
+                backColor = Color.Lime;
             }
             else if (absDiffMs < 60000)
             {
@@ -222,7 +222,7 @@ namespace ConfigQuantum.Views
                 str = Localization.GetLocalizedString(RES_STR_DESYNCHRONIZATION_DEVICE) + " "
                     + sec + " " + Localization.GetLocalizedString("Common_ShortSecond") + ". "
                     + Localization.GetLocalizedString(RES_STR_SYNCHRONIZATION_RECOMEND);
-                colors = Color.Yellow;
+                backColor = Color.Yellow;
             }
             else
             {
@@ -235,11 +235,11 @@ namespace ConfigQuantum.Views
                     + min + " " + Localization.GetLocalizedString("Common_ShortMinute") + ". "
                     + sec + " " + Localization.GetLocalizedString("Common_ShortSecond") + ". "
                     + Localization.GetLocalizedString(RES_STR_SYNCHRONIZATION_NEED);
-                colors = Color.Red;
+                backColor = Color.Red;
             }
 
             lcInfoText.Text = str;
-            lcInfoText.BackColor = colors;
+            lcInfoText.BackColor = backColor;
         }
 
         private static DateTime RoundDown(DateTime dt, TimeSpan d)

@@ -160,16 +160,16 @@ namespace ConfigQuantum.Views
                 {
                     // Registers with no entry in the dictionary are skipped without error, so a
                     // register added to the read list also needs a dictionary entry to appear.
-                    if (!_obisesInDtDict.TryGetValue(gxReg.LogicalName, out var tup)) return;
+                    if (!_obisesInDtDict.TryGetValue(gxReg.LogicalName, out var rowColumn)) return;
                     // Find looks up by primary key, so the table's key column must hold
                     // InstantValueType values; a type not listed for this meter has no row and the
                     // value is dropped.
-                    var row = Dt.Rows.Find(tup.Item1);
+                    var row = Dt.Rows.Find(rowColumn.Item1);
                     if (row == default) return;
                     // A value that cannot be converted to float clears the cell instead of leaving
                     // the previous reading.
-                    row[tup.Item2] = ParameterHelper.TryConvertToFloat(gxReg.Value, out var fl) 
-                        ? ParameterHelper.GetCellString(fl) 
+                    row[rowColumn.Item2] = ParameterHelper.TryConvertToFloat(gxReg.Value, out var valueFloat) 
+                        ? ParameterHelper.GetCellString(valueFloat) 
                         : null;
                     break;
                 }

@@ -178,9 +178,9 @@ namespace ConfigQuantum.Views
         {
             if (_intervalProfile?.Value != null && (uint)_intervalProfile.Value != 0)
             {
-                const int seconds = 60;
+                const int secondsPerMinute = 60;
                 // Integer division drops part minutes, so 90 s shows as 1 minute.
-                var interval = (uint)_intervalProfile.Value/seconds;
+                var interval = (uint)_intervalProfile.Value/secondsPerMinute;
                 lcInterval.Text = Localization.GetLocalizedString(RES_STR_PROFILE_INTERVAL) + ": " + interval + " " + Localization.GetLocalizedString("Common_ShortMinute");
             }
             else

@@ -438,9 +438,9 @@ namespace ConfigQuantum.Views
 				// 0. Entries follow the grid's row order.
 				_pushSetup485.PushObjectList = rs485List.Select(x =>
 				{
-					var dt = new GXDLMSData();
-					dt.LogicalName = x;
-					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(dt, new GXDLMSCaptureObject(2, 0));
+					var data = new GXDLMSData();
+					data.LogicalName = x;
+					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(data, new GXDLMSCaptureObject(2, 0));
 				}).Concat(_pushSetup485.PushObjectList.Where(x => _dt.Rows.Find(x.Key.LogicalName) == null)).ToList();
 				items.Add(new GxDlmsObjectWrite(_pushSetup485, 2, 3));
 			}
@@ -453,9 +453,9 @@ namespace ConfigQuantum.Views
 			{
 				_pushSetupIr.PushObjectList = irList.Select(x =>
 				{
-					var dt = new GXDLMSData();
-					dt.LogicalName = x;
-					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(dt, new GXDLMSCaptureObject(2, 0));
+					var data = new GXDLMSData();
+					data.LogicalName = x;
+					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(data, new GXDLMSCaptureObject(2, 0));
 				}).Concat(_pushSetupIr.PushObjectList.Where(x => _dt.Rows.Find(x.Key.LogicalName) == null)).ToList();
 				items.Add(new GxDlmsObjectWrite(_pushSetupIr, 2, 3));
 			}
@@ -468,9 +468,9 @@ namespace ConfigQuantum.Views
 			{
 				_pushSetupInterface1.PushObjectList = ifaceList1.Select(x =>
 				{
-					var dt = new GXDLMSData();
-					dt.LogicalName = x;
-					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(dt, new GXDLMSCaptureObject(2, 0));
+					var data = new GXDLMSData();
+					data.LogicalName = x;
+					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(data, new GXDLMSCaptureObject(2, 0));
 				}).Concat(_pushSetupInterface1.PushObjectList.Where(x => _dt.Rows.Find(x.Key.LogicalName) == null)).ToList();
 				items.Add(new GxDlmsObjectWrite(_pushSetupInterface1, 2, 3));
 			}
@@ -483,9 +483,9 @@ namespace ConfigQuantum.Views
 			{
 				_pushSetupInterface2.PushObjectList = ifaceList2.Select(x =>
 				{
-					var dt = new GXDLMSData();
-					dt.LogicalName = x;
-					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(dt, new GXDLMSCaptureObject(2, 0));
+					var data = new GXDLMSData();
+					data.LogicalName = x;
+					return new KeyValuePair<GXDLMSObject, GXDLMSCaptureObject>(data, new GXDLMSCaptureObject(2, 0));
 				}).Concat(_pushSetupInterface2.PushObjectList.Where(x => _dt.Rows.Find(x.Key.LogicalName) == null)).ToList();
 				items.Add(new GxDlmsObjectWrite(_pushSetupInterface2, 2, 3));
 			}

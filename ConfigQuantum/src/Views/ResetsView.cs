@@ -193,15 +193,15 @@ namespace ConfigQuantum.Views
                 lcItem.TabIndex = tabIndex;
                 tabIndex++;
 
-                SimpleButton sbResult = new SimpleButton();
-                this.gcProfiles.Controls.Add(sbResult);
+                SimpleButton sbClear = new SimpleButton();
+                this.gcProfiles.Controls.Add(sbClear);
                 // The button is raised 5 px so the 23 px button centres on the label text. Row
                 // pitch is 29 px, leaving a 6 px gap between buttons.
-                sbResult.Location = new Point(270, locationY - 5);
-                sbResult.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
-                sbResult.Size = new Size(75, 23);
-                sbResult.TabIndex = tabIndex;
-                sbResult.Click += (sender, e) =>
+                sbClear.Location = new Point(270, locationY - 5);
+                sbClear.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
+                sbClear.Size = new Size(75, 23);
+                sbClear.TabIndex = tabIndex;
+                sbClear.Click += (sender, e) =>
                 {
                     // Nothing is sent to the meter unless the user answers Yes. The confirmation
                     // text comes from the item's question resource. The caption is a single space,
@@ -220,7 +220,7 @@ namespace ConfigQuantum.Views
                 locationY += 29;
 
                 // Kept so that Localize can set the label text after the rows are built.
-                _clearItems.Add(new ClearItem(profileItem, lcItem, sbResult));
+                _clearItems.Add(new ClearItem(profileItem, lcItem, sbClear));
             }
 
             // Calc group control new height and set it
@@ -250,13 +250,13 @@ namespace ConfigQuantum.Views
                 lcItem.TabIndex = tabIndex;
                 tabIndex++;
 
-                SimpleButton sbResult = new SimpleButton();
-                this.gcEvents.Controls.Add(sbResult);
-                sbResult.Location = new Point(270, locationY - 5);
-                sbResult.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
-                sbResult.Size = new Size(75, 23);
-                sbResult.TabIndex = tabIndex;
-                sbResult.Click += (sender, e) =>
+                SimpleButton sbClear = new SimpleButton();
+                this.gcEvents.Controls.Add(sbClear);
+                sbClear.Location = new Point(270, locationY - 5);
+                sbClear.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
+                sbClear.Size = new Size(75, 23);
+                sbClear.TabIndex = tabIndex;
+                sbClear.Click += (sender, e) =>
                 {
                     // Same confirm-then-clear flow as the profile rows. Method 1 of a DLMS profile
                     // generic object is reset, which empties the buffer of the log with this OBIS
@@ -274,7 +274,7 @@ namespace ConfigQuantum.Views
                 tabIndex++;
                 locationY += 29;
 
-                _clearItems.Add(new ClearItem(eventItem, lcItem, sbResult));
+                _clearItems.Add(new ClearItem(eventItem, lcItem, sbClear));
             }
 
             // Calc group control new height and set it

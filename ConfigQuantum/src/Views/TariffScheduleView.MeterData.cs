@@ -53,7 +53,7 @@ namespace ConfigQuantum.Views
                     {
                         j -= dayColors.Count;
                     }
-                    GXDLMSDayProfile dayId = _activityCalendar.DayProfileTableActive[i];
+                    GXDLMSDayProfile dayProfile = _activityCalendar.DayProfileTableActive[i];
                     DataTable table = Helpers.Utils.CreateTableDailyTariff(ActiveDayTime.FieldName, ActiveDayTariff.FieldName);
                     foreach (GXDLMSDayProfileAction tariff in _activityCalendar.DayProfileTableActive[i].DaySchedules)
                     {
@@ -61,8 +61,8 @@ namespace ConfigQuantum.Views
                     }
                     // Dictionary.Add throws if the meter returns two day profiles with the same
                     // DayId.
-                    _dictTablesActiveDailyTariff.Add(dayId.DayId, table);
-                    _tableActiveDailyId.Rows.Add(dayId.DayId, dayColors[j]);
+                    _dictTablesActiveDailyTariff.Add(dayProfile.DayId, table);
+                    _tableActiveDailyId.Rows.Add(dayProfile.DayId, dayColors[j]);
                 }
 		// Selecting the first row fills the tariff grid for that day through FocusedRowChanged.
 		if (_tableActiveDailyId.Rows.Count > 0)
@@ -127,15 +127,15 @@ namespace ConfigQuantum.Views
                     {
                         j -= dayColors.Count;
                     }
-                    GXDLMSDayProfile dayId = _activityCalendar.DayProfileTablePassive[i];
+                    GXDLMSDayProfile dayProfile = _activityCalendar.DayProfileTablePassive[i];
                     DataTable table = Helpers.Utils.CreateTableDailyTariff(PassiveDayTime.FieldName, PassiveDayTariff.FieldName);
                     foreach (GXDLMSDayProfileAction tariff in _activityCalendar.DayProfileTablePassive[i].DaySchedules)
                     {
                         table.Rows.Add(tariff.StartTime, tariff.ScriptSelector);
                     }
                     // Throws on a duplicate DayId, like the active table.
-                    _dictTablesPassiveDailyTariff.Add(dayId.DayId, table);
-                    _tablePassiveDailyId.Rows.Add(dayId.DayId, dayColors[j]);
+                    _dictTablesPassiveDailyTariff.Add(dayProfile.DayId, table);
+                    _tablePassiveDailyId.Rows.Add(dayProfile.DayId, dayColors[j]);
                 }
 		if (_tablePassiveDailyId.Rows.Count > 0)
                 {

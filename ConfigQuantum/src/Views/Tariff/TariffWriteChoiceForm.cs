@@ -9,7 +9,7 @@ namespace ConfigQuantum.Views.Tariff {
         private const string RES_STR_PASSIVE_WRITE = "TariffWriteChoiceForm_Write";
         private const string RES_STR_PASSIVE_ACTIVATE = "TariffWriteChoiceForm_Activate";
         private const string RES_STR_PASSIVE_WRITE_ACTIVATE = "TariffWriteChoiceForm_WriteActivate";
-        private const string RES_STR_PASSIVE_SPECIAL_DAYS_WRITE = "TariffWriteChoiceForm_SpecialDaysWrite";
+        private const string RES_STR_SPECIAL_DAYS_WRITE = "TariffWriteChoiceForm_SpecialDaysWrite";
 
         public bool WritePassiveSchedule;
         public bool ActivatePassiveSchedule;
@@ -46,7 +46,7 @@ namespace ConfigQuantum.Views.Tariff {
             cePassiveScheduleChoiceWrite.Text = Localization.GetLocalizedString(RES_STR_PASSIVE_WRITE);
             cePassiveScheduleChoiceActivate.Text = Localization.GetLocalizedString(RES_STR_PASSIVE_ACTIVATE);
             cePassiveScheduleChoiceWriteActivate.Text = Localization.GetLocalizedString(RES_STR_PASSIVE_WRITE_ACTIVATE);
-            ceSpecialDaysWrite.Text = Localization.GetLocalizedString(RES_STR_PASSIVE_SPECIAL_DAYS_WRITE);
+            ceSpecialDaysWrite.Text = Localization.GetLocalizedString(RES_STR_SPECIAL_DAYS_WRITE);
         }
 
         private void TariffWriteChoiceForm_FormClosed(object sender, FormClosedEventArgs e) {
