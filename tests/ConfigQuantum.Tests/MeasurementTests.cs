@@ -120,6 +120,8 @@ namespace ConfigQuantum.Tests
                 List<CommonVectorPictureEdit> diagrams = ProgramSession.AllControls(view).OfType<CommonVectorPictureEdit>().Where(x => x.Visible).ToList();
                 Assert.Equal(meter.StartsWith("0131") ? 2 : 1, diagrams.Count);
                 Assert.All(diagrams, x => Assert.True(HasRedStroke(x.GetBitmap)));
+                // The page scales the diagrams with its font; each is drawn on the whole picture, centred and not clipped.
+                Assert.All(diagrams, x => Assert.Equal(ProgramSession.AllControls(x).OfType<PictureEdit>().Single().Size, x.GetBitmap.Size));
 
                 Export(view, sheet =>
                 {

@@ -69,8 +69,8 @@ namespace ConfigQuantum.Controls
         /// </summary>
         private void Init()
         {
-            // The bitmap takes peVector's size once at construction; resizing the control later
-            // does not resize it.
+            // The bitmap takes peVector's size at construction; DrawGraficPicture makes it anew
+            // when the control has been resized since (docked, or scaled with the display font).
             this.Bmp = new Bitmap(this.peVector.Width, this.peVector.Height);
 
             // Two lines meet at the origin, which is the line end, forming an open V that
@@ -135,6 +135,8 @@ namespace ConfigQuantum.Controls
         /// </summary>
         public virtual void DrawGraficPicture(bool drawGrafics = true)
         {
+            if (this.Bmp.Size != this.peVector.Size)
+                this.Bmp = new Bitmap(this.peVector.Width, this.peVector.Height);
             var g = Graphics.FromImage(this.Bmp);
             g.Clear(Color.White);
             g.SmoothingMode = SmoothingMode.AntiAlias;

@@ -16,6 +16,8 @@ namespace ConfigQuantum.Controls
         /// </summary>
         public override void DrawGraficPicture(bool drawGrafics = true)
         {
+            if (Bmp.Size != peVector.Size)
+                Bmp = new Bitmap(peVector.Width, peVector.Height);
             var graph = Graphics.FromImage(Bmp);
 
             graph.Clear(Color.White);
