@@ -164,7 +164,7 @@ namespace ConfigQuantum.Views.Tariff {
             this.cePassiveScheduleChoiceWriteActivate.Name = "cePassiveScheduleChoiceWriteActivate";
             this.cePassiveScheduleChoiceWriteActivate.Properties.AllowFocused = false;
             this.cePassiveScheduleChoiceWriteActivate.Properties.Caption = "Write and activate";
-            this.cePassiveScheduleChoiceWriteActivate.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.UserDefined;
+            this.cePassiveScheduleChoiceWriteActivate.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
             this.cePassiveScheduleChoiceWriteActivate.Size = new System.Drawing.Size(246, 19);
             this.cePassiveScheduleChoiceWriteActivate.TabIndex = 2;
             this.cePassiveScheduleChoiceWriteActivate.CheckedChanged += new System.EventHandler(this.cePassiveScheduleChoice_CheckedChanged);
@@ -172,7 +172,7 @@ namespace ConfigQuantum.Views.Tariff {
             this.cePassiveScheduleChoiceActivate.Name = "cePassiveScheduleChoiceActivate";
             this.cePassiveScheduleChoiceActivate.Properties.AllowFocused = false;
             this.cePassiveScheduleChoiceActivate.Properties.Caption = "Activate";
-            this.cePassiveScheduleChoiceActivate.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.UserDefined;
+            this.cePassiveScheduleChoiceActivate.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
             this.cePassiveScheduleChoiceActivate.Size = new System.Drawing.Size(246, 19);
             this.cePassiveScheduleChoiceActivate.TabIndex = 1;
             this.cePassiveScheduleChoiceActivate.CheckedChanged += new System.EventHandler(this.cePassiveScheduleChoice_CheckedChanged);
@@ -181,7 +181,7 @@ namespace ConfigQuantum.Views.Tariff {
             this.cePassiveScheduleChoiceWrite.Name = "cePassiveScheduleChoiceWrite";
             this.cePassiveScheduleChoiceWrite.Properties.AllowFocused = false;
             this.cePassiveScheduleChoiceWrite.Properties.Caption = "Write";
-            this.cePassiveScheduleChoiceWrite.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.UserDefined;
+            this.cePassiveScheduleChoiceWrite.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
             this.cePassiveScheduleChoiceWrite.Size = new System.Drawing.Size(246, 19);
             this.cePassiveScheduleChoiceWrite.TabIndex = 0;
             this.cePassiveScheduleChoiceWrite.CheckedChanged += new System.EventHandler(this.cePassiveScheduleChoice_CheckedChanged);
